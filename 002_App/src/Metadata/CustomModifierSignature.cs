@@ -1,0 +1,30 @@
+namespace App.Metadata
+{
+	using App.Signatures;
+
+	public class CustomModifierSignature
+	{
+		public int ModifierType;
+		public bool IsRequired = false;
+		public bool IsOptional = false;
+
+		public CustomModifierSignature(ImageReader reader)
+		{
+			if (reader != null)
+			{
+				int code = reader.xb();
+				if (code == 0x20)
+				{
+					this.IsRequired = true;
+				}
+				else if (code == 0x1f)
+				{
+					this.IsOptional = true;
+				}
+
+				this.ModifierType = SignatureBase.bfj(reader);
+			}
+		}
+	}
+
+}

@@ -1,0 +1,48 @@
+namespace App.Metadata
+{
+	using App.Signatures;
+
+	public class FieldSignature : SignatureBase
+	{
+		public System.Collections.SortedList CustomModifiers;
+		public TypeSignature FieldType;
+		public bool HasModifiers = false;
+
+		public FieldSignature(ImageReader reader)
+		{
+			if (reader != null)
+			{
+				if (this.CustomModifiers == null)
+				{
+					this.CustomModifiers = new System.Collections.SortedList();
+				}
+
+				byte callingConvention = reader.bes();
+				if ((callingConvention & 6) != 0)
+				{
+					this.HasModifiers = true;
+				}
+
+				if (this.HasModifiers)
+				{
+					this.Kind = callingConvention;
+					int position = reader.azl;
+					CustomModifierSignature item = null;
+					int key = 0;
+					for (int code = reader.xb(); (code == 0x20) || (code == 0x1f); code = reader.xb())
+					{
+						key++;
+						reader.azl = position;
+						item = new CustomModifierSignature(reader);
+						this.CustomModifiers.Add(key, item);
+						position = reader.azl;
+					}
+
+					reader.azl = position;
+					this.FieldType = SignatureBase.aif(reader);
+				}
+			}
+		}
+	}
+
+}

@@ -1,0 +1,34 @@
+namespace App.Metadata
+{
+	using App.Signatures;
+
+	public class LocalsSignature : SignatureBase
+	{
+		public int LocalCount;
+		public TypeSignature LeadingType;
+		public ParameterSignature[] LocalVariables;
+		public bool IsPinned = false;
+
+		public LocalsSignature(ImageReader reader)
+		{
+			if (reader != null)
+			{
+				byte callingConvention = reader.bes();
+				if ((callingConvention & 0x80) != 0)
+				{
+					this.IsPinned = true;
+				}
+
+				this.Kind = callingConvention;
+				this.LocalCount = reader.xb();
+				this.LeadingType = SignatureBase.aif(reader);
+				this.LocalVariables = new ParameterSignature[this.LocalCount];
+				for (int index = 0; index < this.LocalCount; index++)
+				{
+					this.LocalVariables[index] = new ParameterSignature(reader, false);
+				}
+			}
+		}
+	}
+
+}

@@ -1,0 +1,7 @@
+namespace App.Metadata
+{
+	public class PlaceholderSignature
+	{
+	}
+
+}

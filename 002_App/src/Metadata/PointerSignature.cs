@@ -1,0 +1,13 @@
+namespace App.Metadata
+{
+	public class PointerSignature : TypeSignature
+	{
+		public TypeSignature PointeeType;
+
+		public PointerSignature(ImageReader reader) : base(ElementType.Pointer)
+		{
+			this.PointeeType = SignatureBase.aif(reader);
+		}
+	}
+
+}

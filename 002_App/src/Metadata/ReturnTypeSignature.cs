@@ -1,0 +1,57 @@
+namespace App.Metadata
+{
+	using System;
+	using App.Signatures;
+
+	public class ReturnTypeSignature
+	{
+		public System.Collections.SortedList CustomModifiers = new System.Collections.SortedList();
+		public TypeSignature ReturnType;
+		public bool IsByRef = false;
+		public bool IsTypedRef = false;
+		public bool IsVoid = false;
+
+		public ReturnTypeSignature(ImageReader reader)
+		{
+			if (reader != null)
+			{
+				int code;
+				int position = reader.azl;
+				CustomModifierSignature item = null;
+				int count = 0;
+				for (code = reader.xb(); (code == 0x20) || (code == 0x1f); code = reader.xb())
+				{
+					count++;
+					reader.azl = position;
+					item = new CustomModifierSignature(reader);
+					this.CustomModifiers.Add(count, item);
+					position = reader.azl;
+				}
+
+				reader.azl = position;
+				code = reader.xb();
+				if (code == 0x10)
+				{
+					this.IsByRef = true;
+					this.ReturnType = SignatureBase.aif(reader);
+				}
+				else if (code == 0x16)
+				{
+					this.IsTypedRef = true;
+					this.ReturnType = null;
+				}
+				else if (code == 0x01)
+				{
+					this.IsVoid = true;
+					this.ReturnType = new TypeSignature(ElementType.Void);
+				}
+				else
+				{
+					reader.azl = position;
+					this.ReturnType = SignatureBase.aif(reader);
+				}
+			}
+		}
+	}
+
+}

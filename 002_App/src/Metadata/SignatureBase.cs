@@ -1,0 +1,10 @@
+namespace App.Metadata
+{
+	using App.Signatures;
+
+	public partial class SignatureBase
+	{
+		public int Kind;
+	}
+
+}

@@ -1,0 +1,13 @@
+namespace App.Metadata
+{
+	public class SzArraySignature : TypeSignature
+	{
+		public TypeSignature ElementSignature;
+
+		public SzArraySignature(ImageReader reader) : base(ElementType.SzArray)
+		{
+			this.ElementSignature = SignatureBase.aif(reader);
+		}
+	}
+
+}

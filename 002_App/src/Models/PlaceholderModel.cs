@@ -1,0 +1,12 @@
+namespace App.Models
+{
+	public class PlaceholderModel
+	{
+		/// <summary>
+		/// Has no state or behaviour.
+		/// </summary>
+		public PlaceholderModel()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace App.Models
+{
+    public class PlaceholderService
+    {
+        /// <summary>
+        /// Has no state or behaviour.
+        /// </summary>
+        public PlaceholderService()
+        {
+        }
+    }
+}
