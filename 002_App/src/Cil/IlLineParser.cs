@@ -51,13 +51,13 @@ namespace App.Cil
             src = src.Trim();
             while (true)
             {
-                if (src.StartsWith(HexXorDecryptor.DecryptHex("7B7E6D")))
+                if (src.StartsWith(HexXorDecoder.DecodeHexXor("7B7E6D")))
                 {
                     kind = IlKind.ILCODE;
                     // Assumes the marker character is present; if IndexOf returns -1, Substring
                     // throws.
-                    this.label = src.Substring(0, src.IndexOf(HexXorDecryptor.DecryptHex("08")));
-                    src = src.Replace(":  ", HexXorDecryptor.DecryptHex("0812"));
+                    this.label = src.Substring(0, src.IndexOf(HexXorDecoder.DecodeHexXor("08")));
+                    src = src.Replace(":  ", HexXorDecoder.DecodeHexXor("0812"));
                     // Splitting on single spaces means tokens[1] is the mnemonic only when exactly
                     // one separator follows the label, which the replacement above arranges.
                     string[] tokens = src.Split(new char[] { ' ' });
@@ -87,34 +87,34 @@ namespace App.Cil
                     }
                     // The search starts at index 8 to skip the line's own label, and each hit is
                     // read as a fixed 7-character reference before the scan moves on 7 characters.
-                    for (int i = temp.IndexOf(HexXorDecryptor.DecryptHex("7B7E6D"), 8); i >= 0; i = temp.IndexOf(HexXorDecryptor.DecryptHex("7B7E6D"), i + 7))
+                    for (int i = temp.IndexOf(HexXorDecoder.DecodeHexXor("7B7E6D"), 8); i >= 0; i = temp.IndexOf(HexXorDecoder.DecodeHexXor("7B7E6D"), i + 7))
                     {
                         references.Add(temp.Substring(i, 7));
                     }
 
                     break;
                 }
-                if (src.StartsWith(HexXorDecryptor.DecryptHex("1C46404B")))
+                if (src.StartsWith(HexXorDecoder.DecodeHexXor("1C46404B")))
                 {
                     kind = IlKind.ILTRY;
                     break;
                 }
-                if (src.StartsWith(HexXorDecryptor.DecryptHex("515346515A")))
+                if (src.StartsWith(HexXorDecoder.DecodeHexXor("515346515A")))
                 {
                     kind = IlKind.ILCATCH;
                     break;
                 }
-                if (src.StartsWith(HexXorDecryptor.DecryptHex("545B5C535E5E4B")))
+                if (src.StartsWith(HexXorDecoder.DecodeHexXor("545B5C535E5E4B")))
                 {
                     kind = IlKind.ILFINALLY;
                     break;
                 }
-                if (src.StartsWith(HexXorDecryptor.DecryptHex("49")))
+                if (src.StartsWith(HexXorDecoder.DecodeHexXor("49")))
                 {
                     kind = IlKind.ILLEFTBRACE;
                     break;
                 }
-                if (src.StartsWith(HexXorDecryptor.DecryptHex("4F")))
+                if (src.StartsWith(HexXorDecoder.DecodeHexXor("4F")))
                 {
                     kind = IlKind.ILRIGHTBRACE;
                     break;

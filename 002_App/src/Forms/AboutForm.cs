@@ -25,29 +25,29 @@ namespace App.Forms
 			if (li != null)
 			{
 				System.Text.StringBuilder sb = new System.Text.StringBuilder();
-				sb.Append(MainWindowControls.yu("61111"));
+				sb.Append(MainWindowControls.GetText("61111"));
 				if (flag == 1)
 				{
-					sb.Append(MainWindowControls.yu("61109"));
+					sb.Append(MainWindowControls.GetText("61109"));
 				}
 				else if (flag == 2)
 				{
-					sb.Append(MainWindowControls.yu("61110"));
+					sb.Append(MainWindowControls.GetText("61110"));
 				}
 				else
 				{
-					sb.Append(MainWindowControls.yu("61100"));
+					sb.Append(MainWindowControls.GetText("61100"));
 				}
 
 				sb.Append("\r\n");
-				sb.Append(MainWindowControls.yu("61106"));
+				sb.Append(MainWindowControls.GetText("61106"));
 				sb.Append(li.ayu);
 				sb.Append("\r\n");
-				sb.Append(MainWindowControls.yu("61107"));
+				sb.Append(MainWindowControls.GetText("61107"));
 				string str = KeyFormatter.asw(li.ayv);
 				sb.Append(str);
 				sb.Append("\r\n");
-				sb.Append(MainWindowControls.yu("61108"));
+				sb.Append(MainWindowControls.GetText("61108"));
 				sb.Append(li.azb);
 				sb.Append("\r\n");
 				this.licenseTextBox.Text = sb.ToString();
@@ -81,7 +81,7 @@ namespace App.Forms
 			// 
 			this.closeButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.closeButton.Location = new System.Drawing.Point(304, 184);
-			this.closeButton.Name = HexXorDecryptor.DecryptHex("50465C715E5D4157");
+			this.closeButton.Name = HexXorDecoder.DecodeHexXor("50465C715E5D4157");
 			this.closeButton.Size = new System.Drawing.Size(97, 36);
 			this.closeButton.TabIndex = 2;
 			this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
@@ -90,7 +90,7 @@ namespace App.Forms
 			// 
 			this.licenseTextBox.Location = new System.Drawing.Point(16, 96);
 			this.licenseTextBox.Multiline = true;
-			this.licenseTextBox.Name = HexXorDecryptor.DecryptHex("46574A46705D4A03");
+			this.licenseTextBox.Name = HexXorDecoder.DecodeHexXor("46574A46705D4A03");
 			this.licenseTextBox.ReadOnly = true;
 			this.licenseTextBox.Size = new System.Drawing.Size(384, 72);
 			this.licenseTextBox.TabIndex = 13;
@@ -98,9 +98,9 @@ namespace App.Forms
 			// 
 			// websiteLinkLabel
 			// 
-			this.websiteLinkLabel.Font = new System.Drawing.Font(HexXorDecryptor.DecryptHex("F9FCFED7"), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.websiteLinkLabel.Font = new System.Drawing.Font(HexXorDecoder.DecodeHexXor("F9FCFED7"), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.websiteLinkLabel.Location = new System.Drawing.Point(16, 208);
-			this.websiteLinkLabel.Name = HexXorDecryptor.DecryptHex("5E5B5C597E5350575E03");
+			this.websiteLinkLabel.Name = HexXorDecoder.DecodeHexXor("5E5B5C597E5350575E03");
 			this.websiteLinkLabel.Size = new System.Drawing.Size(280, 23);
 			this.websiteLinkLabel.TabIndex = 12;
 			this.websiteLinkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -108,9 +108,9 @@ namespace App.Forms
 			// 
 			// iconPictureBox
 			// 
-			this.iconPictureBox.Image = ((System.Drawing.Image)(resources.GetObject(HexXorDecryptor.DecryptHex("425B5146474057705D4A031C7B5F535557"))));
+			this.iconPictureBox.Image = ((System.Drawing.Image)(resources.GetObject(HexXorDecoder.DecodeHexXor("425B5146474057705D4A031C7B5F535557"))));
 			this.iconPictureBox.Location = new System.Drawing.Point(8, 24);
-			this.iconPictureBox.Name = HexXorDecryptor.DecryptHex("425B5146474057705D4A03");
+			this.iconPictureBox.Name = HexXorDecoder.DecodeHexXor("425B5146474057705D4A03");
 			this.iconPictureBox.Size = new System.Drawing.Size(32, 32);
 			this.iconPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.iconPictureBox.TabIndex = 10;
@@ -118,18 +118,18 @@ namespace App.Forms
 			// 
 			// noteLabel
 			// 
-			this.noteLabel.Font = new System.Drawing.Font(HexXorDecryptor.DecryptHex("665B5F5741127C574512605D5F535C"), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.noteLabel.Font = new System.Drawing.Font(HexXorDecoder.DecodeHexXor("665B5F5741127C574512605D5F535C"), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.noteLabel.Location = new System.Drawing.Point(8, 176);
-			this.noteLabel.Name = HexXorDecryptor.DecryptHex("5E5350575E00");
+			this.noteLabel.Name = HexXorDecoder.DecodeHexXor("5E5350575E00");
 			this.noteLabel.Size = new System.Drawing.Size(288, 24);
 			this.noteLabel.TabIndex = 9;
 			this.noteLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// titleLabel
 			// 
-			this.titleLabel.Font = new System.Drawing.Font(HexXorDecryptor.DecryptHex("665B5F5741127C574512605D5F535C"), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.titleLabel.Font = new System.Drawing.Font(HexXorDecoder.DecodeHexXor("665B5F5741127C574512605D5F535C"), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.titleLabel.Location = new System.Drawing.Point(72, 16);
-			this.titleLabel.Name = HexXorDecryptor.DecryptHex("5E5350575E03");
+			this.titleLabel.Name = HexXorDecoder.DecodeHexXor("5E5350575E03");
 			this.titleLabel.Size = new System.Drawing.Size(296, 40);
 			this.titleLabel.TabIndex = 8;
 			this.titleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -137,7 +137,7 @@ namespace App.Forms
 			// captionLabel
 			// 
 			this.captionLabel.Location = new System.Drawing.Point(16, 72);
-			this.captionLabel.Name = HexXorDecryptor.DecryptHex("5E5350575E01");
+			this.captionLabel.Name = HexXorDecoder.DecodeHexXor("5E5350575E01");
 			this.captionLabel.Size = new System.Drawing.Size(216, 24);
 			this.captionLabel.TabIndex = 11;
 			this.captionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -156,7 +156,7 @@ namespace App.Forms
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = HexXorDecryptor.DecryptHex("54405F73505D4746");
+			this.Name = HexXorDecoder.DecodeHexXor("54405F73505D4746");
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Load += new System.EventHandler(this.AboutForm_Load);
 			this.ResumeLayout(false);
@@ -175,17 +175,17 @@ namespace App.Forms
 		private void LoadTexts()
 		{
 			int baseId = 61100;
-			this.titleLabel.Text = MainWindowControls.yu(baseId.ToString());
-			this.noteLabel.Text = MainWindowControls.yu((baseId + 1).ToString());
-			this.captionLabel.Text = MainWindowControls.yu((baseId + 4).ToString());
-			this.closeButton.Text = MainWindowControls.yu((baseId + 2).ToString());
-			this.Text = MainWindowControls.yu((baseId + 3).ToString());
-			this.websiteLinkLabel.Text = MainWindowControls.yu((baseId + 5).ToString());
+			this.titleLabel.Text = MainWindowControls.GetText(baseId.ToString());
+			this.noteLabel.Text = MainWindowControls.GetText((baseId + 1).ToString());
+			this.captionLabel.Text = MainWindowControls.GetText((baseId + 4).ToString());
+			this.closeButton.Text = MainWindowControls.GetText((baseId + 2).ToString());
+			this.Text = MainWindowControls.GetText((baseId + 3).ToString());
+			this.websiteLinkLabel.Text = MainWindowControls.GetText((baseId + 5).ToString());
 		}
 
 		private void websiteLinkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			string url = MainWindowControls.yu("61105");
+			string url = MainWindowControls.GetText("61105");
 			System.Diagnostics.Process.Start(url);
 		}
 	}

@@ -30,7 +30,7 @@ namespace App.Forms
 		{
 			
 			InitializeComponent();
-			Text = MainWindowControls.yu("61300");
+			Text = MainWindowControls.GetText("61300");
 		}
 		/// <summary>
 		/// The text fields are filled after InitializeComponent, because the controls do not exist
@@ -43,7 +43,7 @@ namespace App.Forms
 			textProjectName.Text = prjName;
 			textCreator.Text = prjCreater;
 			textNote.Text = prjNote;
-			Text = MainWindowControls.yu("61301");
+			Text = MainWindowControls.GetText("61301");
 		}
 		/// <summary>
 		/// Clean up any resources being used.
@@ -191,7 +191,7 @@ namespace App.Forms
 			// untrimmed text.
 			if (textProjectName.Text.Trim().Length ==0)
 			{
-				string n = MainWindowControls.yu("90000");
+				string n = MainWindowControls.GetText("90000");
 				PlaceholderView.oa(this,n);
 				return;
 			}
@@ -225,13 +225,13 @@ namespace App.Forms
 		private void ApplyCaptions()
 		{
 			int n = 61302;
-			labelName.Text = MainWindowControls.yu(n.ToString());
+			labelName.Text = MainWindowControls.GetText(n.ToString());
 			// Caption keys are n, n+1, n+2 (61302 to 61304). The name label gets 61302, the
 			// creator 61303 and the note 61304, so the labels are not assigned in key order.
-			labelNote.Text = MainWindowControls.yu((n+2).ToString());
-			labelCreator.Text = MainWindowControls.yu((n+1).ToString());
-			buttonOk.Text = MainWindowControls.yu("61102");
-			buttonCancel.Text = MainWindowControls.yu("61201");
+			labelNote.Text = MainWindowControls.GetText((n+2).ToString());
+			labelCreator.Text = MainWindowControls.GetText((n+1).ToString());
+			buttonOk.Text = MainWindowControls.GetText("61102");
+			buttonCancel.Text = MainWindowControls.GetText("61201");
 		}
 	}
 }

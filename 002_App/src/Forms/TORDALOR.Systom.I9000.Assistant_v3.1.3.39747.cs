@@ -38,21 +38,21 @@ namespace App.Forms {
 			this.statusPanel.SuspendLayout();
 			this.SuspendLayout();
 			this.backgroundPanel.BackColor = System.Drawing.Color.White;
-			this.backgroundPanel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(HexXorDecryptor.DecryptHex("42535C575E031C7053515955405D475C567B5F535557"))));
+			this.backgroundPanel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(HexXorDecoder.DecodeHexXor("42535C575E031C7053515955405D475C567B5F535557"))));
 			this.backgroundPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.backgroundPanel.Controls.AddRange(new System.Windows.Forms.Control[] {
 																			this.titleLabel,
 																			this.statusPanel});
 			this.backgroundPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.backgroundPanel.Location = new System.Drawing.Point(0, 0);
-			this.backgroundPanel.Name = HexXorDecryptor.DecryptHex("42535C575E03");
+			this.backgroundPanel.Name = HexXorDecoder.DecodeHexXor("42535C575E03");
 			this.backgroundPanel.Size = new System.Drawing.Size(496, 296);
 			this.backgroundPanel.TabIndex = 1;
 			this.titleLabel.BackColor = System.Drawing.Color.Transparent;
-			this.titleLabel.Font = new System.Drawing.Font(HexXorDecryptor.DecryptHex("665B5F5741127C574512605D5F535C"), 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((System.Byte)(0)));
+			this.titleLabel.Font = new System.Drawing.Font(HexXorDecoder.DecodeHexXor("665B5F5741127C574512605D5F535C"), 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((System.Byte)(0)));
 			this.titleLabel.ForeColor = System.Drawing.Color.White;
 			this.titleLabel.Location = new System.Drawing.Point(79, 24);
-			this.titleLabel.Name = HexXorDecryptor.DecryptHex("5E505E7A5753565740");
+			this.titleLabel.Name = HexXorDecoder.DecodeHexXor("5E505E7A5753565740");
 			this.titleLabel.Size = new System.Drawing.Size(336, 23);
 			this.titleLabel.TabIndex = 2;
 			this.titleLabel.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -62,24 +62,24 @@ namespace App.Forms {
 																			this.separatorLabel});
 			this.statusPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.statusPanel.Location = new System.Drawing.Point(0, 246);
-			this.statusPanel.Name = HexXorDecryptor.DecryptHex("42535C575E01");
+			this.statusPanel.Name = HexXorDecoder.DecodeHexXor("42535C575E01");
 			this.statusPanel.Size = new System.Drawing.Size(494, 48);
 			this.statusPanel.TabIndex = 1;
 			this.infoLabel.ForeColor = System.Drawing.Color.Red;
 			this.infoLabel.Location = new System.Drawing.Point(224, 16);
-			this.infoLabel.Name = HexXorDecryptor.DecryptHex("5E505E715D424B605B555A46");
+			this.infoLabel.Name = HexXorDecoder.DecodeHexXor("5E505E715D424B605B555A46");
 			this.infoLabel.Size = new System.Drawing.Size(264, 23);
 			this.infoLabel.TabIndex = 2;
 			this.infoLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.messageLabel.Location = new System.Drawing.Point(8, 16);
-			this.messageLabel.Name = HexXorDecryptor.DecryptHex("5E505E66574A46");
+			this.messageLabel.Name = HexXorDecoder.DecodeHexXor("5E505E66574A46");
 			this.messageLabel.Size = new System.Drawing.Size(192, 23);
 			this.messageLabel.TabIndex = 1;
 			this.messageLabel.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.separatorLabel.BackColor = System.Drawing.Color.Pink;
 			this.separatorLabel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.separatorLabel.Location = new System.Drawing.Point(0, 0);
-			this.separatorLabel.Name = HexXorDecryptor.DecryptHex("5E5350575E03");
+			this.separatorLabel.Name = HexXorDecoder.DecodeHexXor("5E5350575E03");
 			this.separatorLabel.Size = new System.Drawing.Size(494, 2);
 			this.separatorLabel.TabIndex = 0;
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
@@ -87,9 +87,9 @@ namespace App.Forms {
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.backgroundPanel});
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-			this.Name = HexXorDecryptor.DecryptHex("54405F61465340464742");
+			this.Name = HexXorDecoder.DecodeHexXor("54405F61465340464742");
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = HexXorDecryptor.DecryptHex("54405F61465340464742");
+			this.Text = HexXorDecoder.DecodeHexXor("54405F61465340464742");
 			this.Load += new System.EventHandler(this.NoticeForm_Load);
 			this.backgroundPanel.ResumeLayout(false);
 			this.statusPanel.ResumeLayout(false);
@@ -100,7 +100,7 @@ namespace App.Forms {
 		{
 			// The info text is fetched on Load, not in the constructor, so it is set once the
 			// window first opens.
-			infoLabel.Text = App.Signatures.MainWindowControls.yu("61101");
+			infoLabel.Text = App.Signatures.MainWindowControls.GetText("61101");
 		}
 
 	}

@@ -89,7 +89,7 @@ namespace App.Metadata
 
 			if(this.clrHeader.Read(ref this.reader) == false)
             {
-                string msg = MainWindowControls.GetMessage(90013.ToString());
+                string msg = MainWindowControls.GetText(90013.ToString());
 				throw new Exception(msg);
             }
 
@@ -110,7 +110,7 @@ namespace App.Metadata
 			this.metadataRoot = new App.PeFormat.MetadataRoot();
 			if( this.metadataRoot.Read(ref this.reader) == false) 
             {
-                string msg = MainWindowControls.GetMessage(90026.ToString());
+                string msg = MainWindowControls.GetText(90026.ToString());
 				throw new Exception(msg);
             }
             #endregion

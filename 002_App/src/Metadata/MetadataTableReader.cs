@@ -243,7 +243,7 @@ namespace App.Metadata
                 if(this.MajorVersion != 0x1 || this.MinorVersion != 0x0) 
                 {
                     //ecma-335 v4 i-22
-                    string msg = MainWindowControls.GetMessage(90023.ToString());
+                    string msg = MainWindowControls.GetText(90023.ToString());
                     throw new Exception(msg);
                 }
 			}

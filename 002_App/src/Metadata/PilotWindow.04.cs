@@ -45,8 +45,8 @@ namespace App.Metadata
             this.tables = mdt;
             this.RowId = idx;
             // TypeDef tokens put table number 2 in the high byte over the row index: row 3 gives
-            // 0x02000003. The constant used here instead gives 0x1000003.
-            this.Token = 0x1000000 + idx;
+            // 0x02000003.
+            this.Token = 0x2000000 + idx;
 
             this.Load();
         }

@@ -20,8 +20,8 @@ namespace App.Models
         private string workFolder = "";
         private string tempFolder = "";
         private string logFolder = "";
-        private string servicePath = HexXorDecryptor.DecryptHex("6057557E5B51575C41571C565346");
-        private string serviceVersion = HexXorDecryptor.DecryptHex("00020206616261");
+        private string servicePath = HexXorDecoder.DecodeHexXor("6057557E5B51575C41571C565346");
+        private string serviceVersion = HexXorDecoder.DecodeHexXor("00020206616261");
         private bool isEnabled = true;
         private string lastFile = "";
         private string lastFolder = "";
@@ -34,5 +34,29 @@ namespace App.Models
         public AppSettings()
 		{
 		}
+
+        /// <summary>
+        /// The licensee's name.
+        /// </summary>
+        public string ayu
+        {
+            get { return this.userName; }
+        }
+
+        /// <summary>
+        /// The licence key text.
+        /// </summary>
+        public string ayv
+        {
+            get { return this.userPassword; }
+        }
+
+        /// <summary>
+        /// The licensee's domain.
+        /// </summary>
+        public string azb
+        {
+            get { return this.domainName; }
+        }
 	}
 }

@@ -11,6 +11,30 @@ namespace App.PeFormat
         public String VersionString;
         public int StreamCount;
         public StreamHeader[] Streams;
+
+        /// <summary>
+        /// Reads the metadata root and its stream headers at the reader's position; false when
+        /// the signature is not BSJB. Stream offsets stay relative to the root.
+        /// </summary>
+        public bool Read(ref App.Metadata.ImageReader reader)
+        {
+            if (reader.Position < 0) return false;
+            this.Signature = reader.ReadUInt32();
+            if (this.Signature != 0x424A5342) return false;
+            this.MajorVersion = reader.ReadUInt16();
+            this.MinorVersion = reader.ReadUInt16();
+            this.Reserved = reader.ReadUInt32();
+            int length = reader.ReadInt32();
+            this.VersionString = new System.Text.UTF8Encoding().GetString(reader.ReadBytes(length)).Trim('\0');
+            reader.ReadUInt16(); // Flags
+            this.StreamCount = reader.ReadUInt16();
+            this.Streams = new StreamHeader[this.StreamCount];
+            for (int i = 0; i < this.StreamCount; i++)
+            {
+                this.Streams[i] = new StreamHeader(reader);
+            }
+            return true;
+        }
 	}
     public sealed class StreamHeader
     {

@@ -97,5 +97,28 @@ namespace App.PeFormat
         public App.Metadata.TableRef VTableFixups = null;
         public App.Metadata.TableRef ExportAddressTable = null;
         public App.Metadata.TableRef ManagedNativeHeader = null;
+
+        /// <summary>
+        /// Reads the CLR header at the reader's position; false when there is none there or its
+        /// size is too small for one.
+        /// </summary>
+        public bool Read(ref App.Metadata.ImageReader reader)
+        {
+            if (reader.Position < 0) return false;
+            this.HeaderSize = reader.ReadUInt32();
+            if (this.HeaderSize < 72) return false;
+            this.MajorRuntimeVersion = reader.ReadUInt16();
+            this.MinorRuntimeVersion = reader.ReadUInt16();
+            this.MetaData = new App.Metadata.TableRef(reader);
+            this.Flags = reader.ReadUInt32();
+            this.EntryPointToken = reader.ReadUInt32();
+            this.Resources = new App.Metadata.TableRef(reader);
+            this.StrongNameSignature = new App.Metadata.TableRef(reader);
+            this.CodeManagerTable = new App.Metadata.TableRef(reader);
+            this.VTableFixups = new App.Metadata.TableRef(reader);
+            this.ExportAddressTable = new App.Metadata.TableRef(reader);
+            this.ManagedNativeHeader = new App.Metadata.TableRef(reader);
+            return true;
+        }
     }
 }

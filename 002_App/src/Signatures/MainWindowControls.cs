@@ -11,7 +11,7 @@ namespace App.Signatures
 
 
         private static string defaultCode = "1234";
-        private string versionCode = HexXorDecryptor.DecryptHex("03000106");
+        private string versionCode = HexXorDecoder.DecodeHexXor("03000106");
         private bool isEnabled = true;
 
         private static bool initialized = true;
@@ -19,7 +19,7 @@ namespace App.Signatures
         /// Resources are looked up in the entry assembly, so messages come from the running
         /// executable and not from this library.
         /// </summary>
-        private System.Resources.ResourceManager resources = new System.Resources.ResourceManager(HexXorDecryptor.DecryptHex("6162611C7657415740461C6057415D474051571C7657415740461F717A7C"), System.Reflection.Assembly.GetEntryAssembly());
+        private static System.Resources.ResourceManager resources = new System.Resources.ResourceManager(HexXorDecoder.DecodeHexXor("6162611C7657415740461C6057415D474051571C7657415740461F717A7C"), System.Reflection.Assembly.GetEntryAssembly());
 
         /// <summary>
         /// Keeps references to the main window's menu, tabs, toolbars, status bar and button panel;
@@ -33,6 +33,42 @@ namespace App.Signatures
             this.secondaryToolBar = toolBar2;
             this.statusBar = statusBar;
             this.buttonPanel = pnlButton;
+        }
+
+        /// <summary>
+        /// Replaces the text of every menu item, tab page, toolbar button, status bar and panel
+        /// button with the resource text whose id that text holds.
+        /// </summary>
+        public void Attach()
+        {
+            foreach (System.Windows.Forms.MenuItem item in this.mainMenu.MenuItems) AttachMenu(item);
+            foreach (System.Windows.Forms.TabPage page in this.tabControl.TabPages) page.Text = GetText(page.Text);
+            foreach (System.Windows.Forms.ToolBarButton button in this.primaryToolBar.Buttons) button.Text = GetText(button.Text);
+            foreach (System.Windows.Forms.ToolBarButton button in this.secondaryToolBar.Buttons) button.Text = GetText(button.Text);
+            this.statusBar.Text = GetText(this.statusBar.Text);
+            foreach (System.Windows.Forms.Control button in this.buttonPanel.Controls) button.Text = GetText(button.Text);
+        }
+
+        private static void AttachMenu(System.Windows.Forms.MenuItem item)
+        {
+            item.Text = GetText(item.Text);
+            foreach (System.Windows.Forms.MenuItem child in item.MenuItems) AttachMenu(child);
+        }
+
+        /// <summary>
+        /// The resource text for an id; the id itself when the resource or the text is missing.
+        /// </summary>
+        public static string GetText(string id)
+        {
+            try
+            {
+                string text = resources.GetString(id);
+                return text == null ? id : text;
+            }
+            catch (System.Resources.MissingManifestResourceException)
+            {
+                return id;
+            }
         }
     }
 }

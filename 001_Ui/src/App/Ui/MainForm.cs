@@ -2,6 +2,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using App.Forms;
+using HelpLinks = App.Signatures.MainWindowControls;
+using TreeItem = App.Signatures.ItemTreeNode;
+using ProgressDialog = App.Forms.NoticeForm;
+using DataItem = App.Signatures.MetadataDataSet;
 
 namespace App.Ui
 {
@@ -224,7 +229,6 @@ namespace App.Ui
 			catch
 			{
 			}
-			objWait.Stop();
 			objWait.Hide();
 			objWait.TopMost = false;
 			objWait.Dispose();
@@ -315,7 +319,6 @@ namespace App.Ui
 			catch
 			{
 			}
-			objWait.Stop();
 			objWait.Hide();
 			objWait.TopMost = false;
 			objWait.Dispose();
@@ -438,7 +441,7 @@ namespace App.Ui
 			string sPath = Path.Combine(Application.StartupPath, this.dataFileName);
 			// The data file's presence next to the executable switches on edit mode before the
 			// catalog null check, so edit mode changes even when there is no catalog.
-			if (FileSystem.Exists(sPath))
+			if (File.Exists(sPath))
 			{
 				AppSession.EditMode = true;
 			}
@@ -450,7 +453,7 @@ namespace App.Ui
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			ProgressDialog objWait = new ProgressDialog();
 			objWait.Show();
-			objWait.SetMessage(HelpLinks.GetText(61802.ToString()));
+			objWait.Message = HelpLinks.GetText(61802.ToString());
 			objWait.TopMost = true;
 			objWait.Refresh();
 			// DoEvents lets the wait dialog paint before the blocking work on the UI thread
@@ -463,7 +466,6 @@ namespace App.Ui
 			this.catalog.Populate(this.mainGrid, this.pendingEdits, nFlags);
 			this.mainGrid.Refresh();
 
-			objWait.Stop();
 			objWait.Hide();
 			objWait.TopMost = false;
 			objWait.Dispose();
@@ -503,7 +505,7 @@ namespace App.Ui
 				return;
 			}
 			string sPath = Path.Combine(Application.StartupPath, this.dataFileName);
-			if (PathCheck.Exists(sPath))
+			if (File.Exists(sPath))
 			{
 				AppSession.EditMode = true;
 			}
@@ -511,7 +513,7 @@ namespace App.Ui
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			ProgressDialog objWait = new ProgressDialog();
 			objWait.Show();
-			objWait.SetMessage(HelpLinks.GetText(61804.ToString()));
+			objWait.Message = HelpLinks.GetText(61804.ToString());
 			objWait.TopMost = true;
 			objWait.Refresh();
 			System.Windows.Forms.Application.DoEvents();
@@ -532,7 +534,6 @@ namespace App.Ui
 			this.ReleaseDataSource();
 			this.catalog.Populate(this.detailGrid2, 4, true);
 
-			objWait.Stop();
 			objWait.Hide();
 			objWait.TopMost = false;
 			objWait.Dispose();
@@ -606,7 +607,6 @@ namespace App.Ui
 			this.detailGrid2.CaptionText = HelpLinks.GetText(61240.ToString()) + this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows.Count.ToString() + HelpLinks.GetText(61241.ToString());
 			this.detailGrid2.Refresh();
 
-			objWait.Stop();
 			objWait.Hide();
 			objWait.Dispose();
 			Cursor = System.Windows.Forms.Cursors.Arrow;
