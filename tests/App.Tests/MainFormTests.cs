@@ -14,6 +14,7 @@ namespace App.Tests
         private readonly string dataFile = Path.Combine(Application.StartupPath, "catalog.xml");
         private readonly string library = SampleAssemblies.Build(SampleAssemblies.Library, "Lib");
         private readonly string tools = SampleAssemblies.Build(SampleAssemblies.Tools, "Tools");
+        private readonly Action restoreRecentFiles = Ui.KeepRecentFiles();
         private MainForm form;
 
         public MainFormTests()
@@ -28,6 +29,7 @@ namespace App.Tests
         {
             this.form.Dispose();
             File.Delete(this.dataFile);
+            this.restoreRecentFiles();
         }
 
         private TreeView Tree

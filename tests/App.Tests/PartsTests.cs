@@ -53,6 +53,7 @@ namespace App.Tests
         [Fact]
         public void KeepsFiveRecentFilesMostRecentFirst()
         {
+            Action restoreRecentFiles = Ui.KeepRecentFiles();
             RecentFilesStore store = new RecentFilesStore();
             for (int i = 1; i <= 6; i++) store.Add("/files/" + i + ".dll");
             store.Add("/files/3.dll");
@@ -60,6 +61,7 @@ namespace App.Tests
             reloaded.Load();
             Assert.Equal(new[] { "/files/3.dll", "/files/6.dll", "/files/5.dll", "/files/4.dll", "/files/2.dll" }, reloaded.GetItems());
             Assert.Equal("/files/3.dll", reloaded.GetCurrent());
+            restoreRecentFiles();
         }
 
         [Fact]

@@ -64,6 +64,22 @@ namespace App.Tests
             Get<Button>(form, button).PerformClick();
         }
 
+        /// <summary>
+        /// Reads the user's recent-files list and returns what writes it back as it was.
+        /// </summary>
+        public static Action KeepRecentFiles()
+        {
+            App.Signatures.RecentFilesStore store = new App.Signatures.RecentFilesStore();
+            store.Load();
+            string[] saved = store.GetItems();
+            return delegate
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Get<string>(store, "registryPath"), false);
+                App.Signatures.RecentFilesStore restored = new App.Signatures.RecentFilesStore();
+                foreach (string file in saved.Reverse()) restored.Add(file);
+            };
+        }
+
         public static void WaitWhile(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(10);

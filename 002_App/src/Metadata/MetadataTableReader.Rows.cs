@@ -107,22 +107,14 @@ namespace App.Metadata
             }
 
             MetadataTableReader self = this;
-            this.ModuleTable = new ModuleRow[this.rowCounts[0]];
-            for (int i = 0; i < this.ModuleTable.Length; i++) this.ModuleTable[i] = new ModuleRow(ref self, i + 1);
-            this.TypeDefTable = new TypeDefRow[this.rowCounts[2]];
-            for (int i = 0; i < this.TypeDefTable.Length; i++) this.TypeDefTable[i] = new TypeDefRow(ref self, i + 1);
-            this.FieldTable = new TypeDefinition[this.rowCounts[2]];
-            for (int i = 0; i < this.FieldTable.Length; i++) this.FieldTable[i] = new TypeDefinition(ref self, i + 1);
-            this.ParamTable = new FieldDefinition[this.rowCounts[4]];
-            for (int i = 0; i < this.ParamTable.Length; i++) this.ParamTable[i] = new FieldDefinition(ref self, i + 1);
-            this.InterfaceImplTable = new MethodDefinition[this.rowCounts[6]];
-            for (int i = 0; i < this.InterfaceImplTable.Length; i++) this.InterfaceImplTable[i] = new MethodDefinition(ref self, i + 1);
-            this.MemberRefTable = new ParamDefinition[this.rowCounts[8]];
-            for (int i = 0; i < this.MemberRefTable.Length; i++) this.MemberRefTable[i] = new ParamDefinition(ref self, i + 1);
-            this.ConstantTable = new InterfaceImplementation[this.rowCounts[9]];
-            for (int i = 0; i < this.ConstantTable.Length; i++) this.ConstantTable[i] = new InterfaceImplementation(ref self, i + 1);
-            this.CustomAttributeTable = new MemberReference[this.rowCounts[10]];
-            for (int i = 0; i < this.CustomAttributeTable.Length; i++) this.CustomAttributeTable[i] = new MemberReference(ref self, i + 1);
+            this.ModuleTable = this.ReadRows(0, i => new ModuleRow(ref self, i));
+            this.TypeDefTable = this.ReadRows(2, i => new TypeDefRow(ref self, i));
+            this.FieldTable = this.ReadRows(2, i => new TypeDefinition(ref self, i));
+            this.ParamTable = this.ReadRows(4, i => new FieldDefinition(ref self, i));
+            this.InterfaceImplTable = this.ReadRows(6, i => new MethodDefinition(ref self, i));
+            this.MemberRefTable = this.ReadRows(8, i => new ParamDefinition(ref self, i));
+            this.ConstantTable = this.ReadRows(9, i => new InterfaceImplementation(ref self, i));
+            this.CustomAttributeTable = this.ReadRows(10, i => new MemberReference(ref self, i));
 
             // A type owns the fields and methods from its list index up to the next type's; a
             // method owns the parameters from its list index up to the next method's.
@@ -152,6 +144,13 @@ namespace App.Metadata
                     method.Parameters[p] = this.MemberRefTable[p - 1];
                 }
             }
+        }
+
+        private T[] ReadRows<T>(int table, Func<int, T> create)
+        {
+            T[] rows = new T[this.rowCounts[table]];
+            for (int i = 0; i < rows.Length; i++) rows[i] = create(i + 1);
+            return rows;
         }
 
         /// <summary>
