@@ -116,6 +116,17 @@ namespace App.Tests
         }
 
         [Fact]
+        public void TogglesOnlyTheCheckColumnOfTheMainGrid()
+        {
+            Ui.Call(this.form, "OpenRecent", this.library);
+            this.Select("Lib.Shape");
+            DataGrid grid = Ui.Get<DataGrid>(this.form, "mainGrid");
+            Ui.Call(this.form, "ToggleCheckCell", grid, 1, 0);
+            Ui.Call(this.form, "ToggleCheckCell", grid, 2, 1);
+            Assert.Equal(new object[] { false, true, false }, this.Shown("mainGrid").Cast<DataRowView>().Take(3).Select(r => r[0]));
+        }
+
+        [Fact]
         public void DeletesExpandsCollapsesCountsAndRefreshes()
         {
             Ui.Call(this.form, "OpenRecent", this.library);
