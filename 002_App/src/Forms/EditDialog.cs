@@ -10,16 +10,13 @@ namespace App.Forms
 	/// </summary>
 	public class EditDialog : Form
 	{
-		private MetadataDataSet catalog;
-		private string nodeKey;
+		private DataRow nodeRow;
 		private TextBox descriptionTextBox = new TextBox();
 		private Button okButton = new Button();
 		private Button cancelButton = new Button();
 
 		public EditDialog(ref MetadataDataSet catalog, string key, string text)
 		{
-			this.catalog = catalog;
-			this.nodeKey = key;
 			this.Text = text;
 			this.ClientSize = new System.Drawing.Size(360, 150);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -36,14 +33,13 @@ namespace App.Forms
 			this.AcceptButton = this.okButton;
 			this.CancelButton = this.cancelButton;
 
-			DataRow row = this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Find(key);
-			if (row != null) this.descriptionTextBox.Text = (string)row["Description"];
+			this.nodeRow = catalog.Tables[MetadataDataSet.NodeTableName].Rows.Find(key);
+			if (this.nodeRow != null) this.descriptionTextBox.Text = (string)this.nodeRow["Description"];
 		}
 
 		private void OnOkClick(object sender, EventArgs e)
 		{
-			DataRow row = this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Find(this.nodeKey);
-			if (row != null) row["Description"] = this.descriptionTextBox.Text;
+			if (this.nodeRow != null) this.nodeRow["Description"] = this.descriptionTextBox.Text;
 			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
