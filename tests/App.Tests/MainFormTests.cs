@@ -71,8 +71,13 @@ namespace App.Tests
         [Fact]
         public void OpensEditsRecordsSavesAndReopensAssemblies()
         {
+            string caption = this.form.Text;
+            this.ClickTool("mainToolBar", 2);
+            Assert.Equal(caption, this.form.Text);
             Ui.Call(this.form, "OpenRecent", this.library);
             Ui.Call(this.form, "OpenRecent", this.tools);
+            this.ClickTool("mainToolBar", 2);
+            Assert.EndsWith(this.tools, this.form.Text);
             Assert.Equal(new[] { "Lib.dll", "Tools.dll" }, this.Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "Width", "Label", ".ctor", "Area", "Clear" }, this.Node("Lib.Shape").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "scale", "offset" }, this.Node("Area").Nodes.Cast<TreeNode>().Select(n => n.Text));

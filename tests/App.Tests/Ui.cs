@@ -72,6 +72,7 @@ namespace App.Tests
             App.Signatures.RecentFilesStore store = new App.Signatures.RecentFilesStore();
             store.Load();
             string[] saved = store.GetItems();
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Get<string>(store, "registryPath"), false);
             return delegate
             {
                 Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Get<string>(store, "registryPath"), false);

@@ -134,9 +134,9 @@ namespace App.Ui
 
 		private void OnRebuildMenuRequested(object sender, System.EventArgs e)
 		{
-			// Forwards the sender, so the sender must be a MenuItem or the cast in
-			// OnRecentItemClick throws.
-			this.OnRecentItemClick(sender, e);
+			// Reopens the current recent entry as if its recent menu item were clicked;
+			// with an empty recent list nothing happens.
+			this.OnRecentItemClick(new MenuItem(this.recentList.GetCurrent()), e);
 		}
 
 		private void ConfirmExit()
