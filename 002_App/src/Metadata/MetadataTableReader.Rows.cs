@@ -5,7 +5,6 @@ namespace App.Metadata
     public sealed partial class MetadataTableReader
     {
         private byte[] stringHeap = new byte[0];
-        private byte[] blobHeap = new byte[0];
         private byte[] guidHeap = new byte[0];
 
         static MetadataTableReader()
@@ -79,7 +78,6 @@ namespace App.Metadata
         public void Load(byte[] strings, byte[] blobs, byte[] guids, byte[] userStrings)
         {
             this.stringHeap = strings;
-            this.blobHeap = blobs;
             this.guidHeap = guids;
             for (int offset = 0; offset < strings.Length; )
             {
@@ -183,11 +181,12 @@ namespace App.Metadata
             return new Guid(bytes);
         }
 
+        /// <summary>
+        /// A blob index points at the start of an entry, which Load has listed.
+        /// </summary>
         internal byte[] GetBlob(int offset)
         {
-            ImageReader blobReader = new ImageReader(this.blobHeap);
-            blobReader.Position = offset;
-            return blobReader.ReadBytes(blobReader.xb());
+            return (byte[])this.BlobsByOffset[offset];
         }
     }
 }
