@@ -27,6 +27,12 @@ namespace App.Tests
             Assert.IsType<ValueTypeSignature>(make.ParsedSignature.ReturnType.ReturnType);
             Assert.Equal(0x02000002, tables.TypeDefTable[1].Token);
             Assert.Equal("Shape", tables.TypeDefTable[1].Name);
+
+            // A generic method's signature, its own and a reference to one, holds a generic
+            // parameter count before its parameter count.
+            tables = new AssemblyLoader(SampleAssemblies.Build("namespace Sample { public class Finder { public int Find<T>(T[] items, T item, int start) { return System.Array.IndexOf<T>(items, item, start); } } }", "Gen")).Tables;
+            Assert.Equal(3, tables.FieldTable[1].Methods.Values.Cast<MethodDefinition>().Single(m => m.Name == "Find").ParsedSignature.ParamCount);
+            Assert.Equal(3, tables.CustomAttributeTable.Single(r => r.Name == "IndexOf").MethodRef.ParamCount);
         }
 
         [Fact]
@@ -46,7 +52,7 @@ namespace App.Tests
 
             string versioned = SampleAssemblies.Build(SampleAssemblies.Library, "Versioned");
             image = File.ReadAllBytes(versioned);
-            image[SampleAssemblies.TableStream(image) + 4] = 2;
+            image[SampleAssemblies.TableStream(image) + 4] = 3;
             File.WriteAllBytes(versioned, image);
             Assert.Equal(MainWindowControls.GetText("90023"), Assert.Throws<Exception>(() => new AssemblyLoader(versioned)).Message);
         }

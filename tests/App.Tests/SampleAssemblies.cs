@@ -5,8 +5,8 @@ using System.IO;
 namespace App.Tests
 {
     /// <summary>
-    /// Compiles C# source into an assembly file and sets its table stream header to version
-    /// 1.0, the only one that the reader accepts.
+    /// Compiles C# source into an assembly file, as a compiler of today writes it (table stream
+    /// version 2.0).
     /// </summary>
     public static class SampleAssemblies
     {
@@ -48,11 +48,6 @@ namespace Sample
             options.GenerateExecutable = false;
             CompilerResults results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, source.Replace("Sample", name));
             if (results.Errors.HasErrors) throw new InvalidOperationException(results.Errors[0].ToString());
-            byte[] image = File.ReadAllBytes(path);
-            int tables = TableStream(image);
-            image[tables + 4] = 1;
-            image[tables + 5] = 0;
-            File.WriteAllBytes(path, image);
             return path;
         }
 

@@ -163,7 +163,7 @@ namespace App.Metadata
 			_pos_ 		+= this.rowCounts[27] * this.BlobIndexSize();
 
             this.tableOffsets[28]	= _pos_;	//ImplMap
-			_pos_ 		+= this.rowCounts[28] * (2 + this.CodedIndexSize(0x49)+ this.StringIndexSize() + this.TableIndexSize(0));
+			_pos_ 		+= this.rowCounts[28] * (2 + this.CodedIndexSize(0x49)+ this.StringIndexSize() + this.TableIndexSize(26));
 
 			this.tableOffsets[29]	= _pos_;	//FieldRVA
 			_pos_ 		+= this.rowCounts[29] * (4 + this.TableIndexSize(4));
@@ -227,8 +227,8 @@ namespace App.Metadata
 			public ulong ValidTables= 0x0;
 			public ulong SortedTables= 0x0;
 			/// <summary>
-			/// Reads the fixed 24-byte header fields in file order. Any version other than 1.0 is
-			/// rejected with an exception.
+			/// Reads the fixed 24-byte header fields in file order. Any version other than 1.0 and
+			/// 2.0 is rejected with an exception.
 			/// </summary>
 			public TableStreamHeader(ImageReader reader)
 			{
@@ -240,7 +240,7 @@ namespace App.Metadata
                 this.ValidTables = reader.ReadUInt64();
                 this.SortedTables = reader.ReadUInt64();
 
-                if(this.MajorVersion != 0x1 || this.MinorVersion != 0x0) 
+                if((this.MajorVersion != 0x1 && this.MajorVersion != 0x2) || this.MinorVersion != 0x0) 
                 {
                     //ecma-335 v4 i-22
                     string msg = MainWindowControls.GetText(90023.ToString());

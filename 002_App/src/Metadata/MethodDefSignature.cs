@@ -28,7 +28,7 @@ namespace App.Metadata
 					this.HasExplicitThis = true;
 				}
 
-				if (convention == 0)
+				if ((callingConvention & 0x10) != 0)
 				{
 					this.HasGenericParams = true;
 				}
@@ -39,6 +39,12 @@ namespace App.Metadata
 				}
 
 				this.Kind = callingConvention;
+				// A generic method's signature holds its generic parameter count before ParamCount.
+				if (this.HasGenericParams)
+				{
+					reader.xb();
+				}
+
 				this.ParamCount = reader.xb();
 				this.ReturnType = new ReturnTypeSignature(reader);
 				this.Parameters = new ParameterSignature[this.ParamCount];

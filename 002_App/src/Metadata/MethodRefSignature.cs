@@ -35,12 +35,18 @@ namespace App.Metadata
 					this.HasDefaultCall = true;
 				}
 
-				if ((convention & 5) != 0)
+				if ((callingConvention & 0x10) != 0)
 				{
 					this.IsGeneric = true;
 				}
 
 				this.Kind = callingConvention;
+				// A generic method's signature holds its generic parameter count before ParamCount.
+				if (this.IsGeneric)
+				{
+					reader.xb();
+				}
+
 				this.ParamCount = reader.xb();
 				this.ReturnType = new ReturnTypeSignature(reader);
 				this.Parameters = new ParameterSignature[this.ParamCount];
