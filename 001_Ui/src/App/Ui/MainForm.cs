@@ -65,9 +65,9 @@ namespace App.Ui
 			}
 			this.OpenRecent(objMenuItem.Text);
 			RebuildRecentMenu();
-			// The menu is rebuilt after opening, so the check mark is set on the clicked item,
-			// which is no longer in the rebuilt menu.
-			objMenuItem.Checked = true;
+			// The menu is rebuilt after opening, so the check mark is set on the rebuilt item
+			// that carries the opened entry.
+			foreach (MenuItem objItem in this.recentMenuItem2.MenuItems) objItem.Checked = (objItem.Text == objMenuItem.Text);
 			if (AppSession.EditMode)
 			{
 				// The caption text resource depends on edit mode. Both captions end with the
@@ -710,6 +710,7 @@ namespace App.Ui
 					TreeItem objNode = (TreeItem)this.navigationTree.SelectedNode;
 					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), HexXorDecoder.DecodeHexXor("60575C535F57"));
 					objForm.ShowDialog();
+					objForm.Dispose();
 					objForm = null;
 					break;
 				}
@@ -718,6 +719,7 @@ namespace App.Ui
 					TreeItem objNode = (TreeItem)this.navigationTree.SelectedNode;
 					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), HexXorDecoder.DecodeHexXor("715D5C46405D5E745E5D45"));
 					objForm.ShowDialog();
+					objForm.Dispose();
 					objForm = null;
 					break;
 				}
