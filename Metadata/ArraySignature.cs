@@ -34,24 +34,24 @@ namespace App.Metadata
 			{
 				if (reader != null)
 				{
-					this.Rank = reader.xb();
-					this.NumSizes = reader.xb();
+					this.Rank = reader.ReadCompressedInteger();
+					this.NumSizes = reader.ReadCompressedInteger();
 					if (this.NumSizes != 0)
 					{
 						this.Sizes = new int[this.NumSizes];
 						for (int i = 0; i < this.NumSizes; i++)
 						{
-							this.Sizes[i] = reader.xb();
+							this.Sizes[i] = reader.ReadCompressedInteger();
 						}
 					}
 
-					this.NumLowerBounds = reader.xb();
+					this.NumLowerBounds = reader.ReadCompressedInteger();
 					if (this.NumLowerBounds != 0)
 					{
 						this.LowerBounds = new int[this.NumLowerBounds];
 						for (int i = 0; i < this.NumLowerBounds; i++)
 						{
-							this.LowerBounds[i] = reader.xb();
+							this.LowerBounds[i] = reader.ReadCompressedInteger();
 						}
 					}
 				}

@@ -12,7 +12,7 @@ namespace App.Metadata
 		{
 			if (reader != null)
 			{
-				int code = reader.xb();
+				int code = reader.ReadCompressedInteger();
 				if (code == 0x20)
 				{
 					this.IsRequired = true;

@@ -17,7 +17,7 @@ namespace App.Metadata
 					this.CustomModifiers = new System.Collections.SortedList();
 				}
 
-				byte callingConvention = reader.bes();
+				byte callingConvention = reader.ReadByte();
 				if ((callingConvention & 6) != 0)
 				{
 					this.HasModifiers = true;
@@ -26,19 +26,19 @@ namespace App.Metadata
 				if (this.HasModifiers)
 				{
 					this.Kind = callingConvention;
-					int position = reader.azl;
+					int position = reader.Position;
 					CustomModifierSignature item = null;
 					int key = 0;
-					for (int code = reader.xb(); (code == 0x20) || (code == 0x1f); code = reader.xb())
+					for (int code = reader.ReadCompressedInteger(); (code == 0x20) || (code == 0x1f); code = reader.ReadCompressedInteger())
 					{
 						key++;
-						reader.azl = position;
+						reader.Position = position;
 						item = new CustomModifierSignature(reader);
 						this.CustomModifiers.Add(key, item);
-						position = reader.azl;
+						position = reader.Position;
 					}
 
-					reader.azl = position;
+					reader.Position = position;
 					this.FieldType = SignatureBase.aif(reader);
 				}
 			}

@@ -13,8 +13,8 @@ namespace App.Metadata
 		public FunctionPointerSignature(ImageReader reader) : base(ElementType.FunctionPointer)
 		{
 			byte callingConvention;
-			callingConvention = reader.bes();
-			reader.azl -= 1;
+			callingConvention = reader.ReadByte();
+			reader.Position -= 1;
 			if ((callingConvention & 5) != 0)
 			{
 				this.isMethodDef = false;

@@ -27,15 +27,6 @@ namespace App.Metadata
             set { this.position = value; }
         }
 
-        /// <summary>
-        /// The position under the name that the signature classes use.
-        /// </summary>
-        public int azl
-        {
-            get { return this.position; }
-            set { this.position = value; }
-        }
-
         public int Length
         {
             get { return this.buffer.Length; }
@@ -44,11 +35,6 @@ namespace App.Metadata
         public byte ReadByte()
         {
             return this.buffer[this.position++];
-        }
-
-        public byte bes()
-        {
-            return this.ReadByte();
         }
 
         public byte[] ReadBytes(int count)
@@ -82,7 +68,7 @@ namespace App.Metadata
         /// <summary>
         /// Reads an ECMA-335 compressed unsigned integer of one, two or four bytes.
         /// </summary>
-        public int xb()
+        public int ReadCompressedInteger()
         {
             byte first = this.ReadByte();
             if ((first & 0x80) == 0) return first;

@@ -13,14 +13,14 @@ namespace App.Metadata
 		{
 			if (reader != null)
 			{
-				byte callingConvention = reader.bes();
+				byte callingConvention = reader.ReadByte();
 				if ((callingConvention & 0x80) != 0)
 				{
 					this.IsPinned = true;
 				}
 
 				this.Kind = callingConvention;
-				this.LocalCount = reader.xb();
+				this.LocalCount = reader.ReadCompressedInteger();
 				this.LeadingType = SignatureBase.aif(reader);
 				this.LocalVariables = new ParameterSignature[this.LocalCount];
 				for (int index = 0; index < this.LocalCount; index++)

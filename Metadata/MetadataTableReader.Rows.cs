@@ -93,14 +93,14 @@ namespace App.Metadata
             while (blobReader.Position < blobs.Length)
             {
                 int offset = blobReader.Position;
-                byte[] blob = blobReader.ReadBytes(blobReader.xb());
+                byte[] blob = blobReader.ReadBytes(blobReader.ReadCompressedInteger());
                 this.BlobsByOffset[offset] = blob;
             }
             ImageReader userReader = new ImageReader(userStrings);
             while (userReader.Position < userStrings.Length)
             {
                 int offset = userReader.Position;
-                byte[] chars = userReader.ReadBytes(userReader.xb());
+                byte[] chars = userReader.ReadBytes(userReader.ReadCompressedInteger());
                 this.UserStringsByOffset[offset] = System.Text.Encoding.Unicode.GetString(chars, 0, chars.Length & ~1);
             }
 

@@ -18,7 +18,7 @@ namespace App.Metadata
 		{
 			if (reader != null)
 			{
-				byte callingConvention = reader.bes();
+				byte callingConvention = reader.ReadByte();
 				int convention = callingConvention & 15;
 				if ((callingConvention & 0x20) != 0)
 				{
@@ -44,10 +44,10 @@ namespace App.Metadata
 				// A generic method's signature holds its generic parameter count before ParamCount.
 				if (this.IsGeneric)
 				{
-					reader.xb();
+					reader.ReadCompressedInteger();
 				}
 
-				this.ParamCount = reader.xb();
+				this.ParamCount = reader.ReadCompressedInteger();
 				this.ReturnType = new ReturnTypeSignature(reader);
 				this.Parameters = new ParameterSignature[this.ParamCount];
 				int sentinelIndex = 0;

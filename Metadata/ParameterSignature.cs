@@ -15,10 +15,10 @@ namespace App.Metadata
 			if (reader != null)
 			{
 				int code;
-				int position = reader.azl;
+				int position = reader.Position;
 				CustomModifierSignature item = null;
 				int count = 0;
-				code = reader.xb();
+				code = reader.ReadCompressedInteger();
 				if (!LookForSentinel && (code == 0x41))
 				{
 					this.IsSentinelStart = true;
@@ -28,24 +28,24 @@ namespace App.Metadata
 				if (LookForSentinel && (code == 0x41))
 				{
 					this.IsSentinelStart = true;
-					position = reader.azl;
+					position = reader.Position;
 				}
 				else
 				{
-					reader.azl = position;
+					reader.Position = position;
 				}
 
-				for (code = reader.xb(); (code == 0x20) || (code == 0x1f); code = reader.xb())
+				for (code = reader.ReadCompressedInteger(); (code == 0x20) || (code == 0x1f); code = reader.ReadCompressedInteger())
 				{
 					count++;
-					reader.azl = position;
+					reader.Position = position;
 					item = new CustomModifierSignature(reader);
 					this.CustomModifiers.Add(count, item);
-					position = reader.azl;
+					position = reader.Position;
 				}
 
-				reader.azl = position;
-				code = reader.xb();
+				reader.Position = position;
+				code = reader.ReadCompressedInteger();
 				if (code == 0x10)
 				{
 					this.IsByRef = true;
@@ -58,7 +58,7 @@ namespace App.Metadata
 				}
 				else
 				{
-					reader.azl = position;
+					reader.Position = position;
 					this.ParamType = SignatureBase.aif(reader);
 				}
 			}

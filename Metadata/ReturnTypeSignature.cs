@@ -16,20 +16,20 @@ namespace App.Metadata
 			if (reader != null)
 			{
 				int code;
-				int position = reader.azl;
+				int position = reader.Position;
 				CustomModifierSignature item = null;
 				int count = 0;
-				for (code = reader.xb(); (code == 0x20) || (code == 0x1f); code = reader.xb())
+				for (code = reader.ReadCompressedInteger(); (code == 0x20) || (code == 0x1f); code = reader.ReadCompressedInteger())
 				{
 					count++;
-					reader.azl = position;
+					reader.Position = position;
 					item = new CustomModifierSignature(reader);
 					this.CustomModifiers.Add(count, item);
-					position = reader.azl;
+					position = reader.Position;
 				}
 
-				reader.azl = position;
-				code = reader.xb();
+				reader.Position = position;
+				code = reader.ReadCompressedInteger();
 				if (code == 0x10)
 				{
 					this.IsByRef = true;
@@ -47,7 +47,7 @@ namespace App.Metadata
 				}
 				else
 				{
-					reader.azl = position;
+					reader.Position = position;
 					this.ReturnType = SignatureBase.aif(reader);
 				}
 			}

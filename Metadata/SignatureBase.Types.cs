@@ -20,7 +20,7 @@ namespace App.Metadata
         /// </summary>
         public static TypeSignature aif(ImageReader reader)
         {
-            ElementType element = (ElementType)reader.xb();
+            ElementType element = (ElementType)reader.ReadCompressedInteger();
             switch (element)
             {
                 case ElementType.Pointer: return new PointerSignature(reader);
@@ -35,11 +35,11 @@ namespace App.Metadata
                     return SignatureBase.aif(reader);
                 case ElementType.Var:
                 case ElementType.MVar:
-                    reader.xb();
+                    reader.ReadCompressedInteger();
                     break;
                 case ElementType.GenericInst:
                     SignatureBase.aif(reader);
-                    for (int count = reader.xb(); count > 0; count--) SignatureBase.aif(reader);
+                    for (int count = reader.ReadCompressedInteger(); count > 0; count--) SignatureBase.aif(reader);
                     break;
             }
             return new TypeSignature(element);
@@ -51,7 +51,7 @@ namespace App.Metadata
         /// </summary>
         public static int bfj(ImageReader reader)
         {
-            int coded = reader.xb();
+            int coded = reader.ReadCompressedInteger();
             int[] tables = { 0x02000000, 0x01000000, 0x1B000000 };
             return tables[coded & 3] + (coded >> 2);
         }

@@ -77,10 +77,10 @@ namespace App.Tests
         public void ReadsCompressedIntegersTokensAndNestedTypes()
         {
             ImageReader reader = new ImageReader(new byte[] { 0x03, 0xBF, 0xFF, 0xC0, 0x00, 0x40, 0x00 });
-            Assert.Equal(3, reader.xb());
-            Assert.Equal(0x3FFF, reader.xb());
-            Assert.Equal(0x4000, reader.xb());
-            Assert.Equal(7, reader.azl);
+            Assert.Equal(3, reader.ReadCompressedInteger());
+            Assert.Equal(0x3FFF, reader.ReadCompressedInteger());
+            Assert.Equal(0x4000, reader.ReadCompressedInteger());
+            Assert.Equal(7, reader.Position);
 
             Assert.Equal(0x01000012, SignatureBase.bfj(new ImageReader(new byte[] { 0x49 })));
             Assert.Equal(0x1B000001, SignatureBase.bfj(new ImageReader(new byte[] { 0x06 })));
