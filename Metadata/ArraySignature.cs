@@ -9,7 +9,7 @@ namespace App.Metadata
 
 		public ArraySignature(ImageReader reader) : base(ElementType.Array)
 		{
-			this.ElementSignature = SignatureBase.aif(reader);
+			this.ElementSignature = SignatureBase.ReadType(reader);
 			this.Shape = new ArrayShape(reader);
 		}
 

@@ -8,7 +8,7 @@ namespace App.Metadata
 
 		public ClassSignature(ImageReader reader) : base(ElementType.Class)
 		{
-			this.TypeToken = SignatureBase.bfj(reader);
+			this.TypeToken = SignatureBase.ReadTypeDefOrRefToken(reader);
 		}
 	}
 

@@ -22,7 +22,7 @@ namespace App.Metadata
 					this.IsOptional = true;
 				}
 
-				this.ModifierType = SignatureBase.bfj(reader);
+				this.ModifierType = SignatureBase.ReadTypeDefOrRefToken(reader);
 			}
 		}
 	}

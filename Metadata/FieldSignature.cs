@@ -39,7 +39,7 @@ namespace App.Metadata
 					}
 
 					reader.Position = position;
-					this.FieldType = SignatureBase.aif(reader);
+					this.FieldType = SignatureBase.ReadType(reader);
 				}
 			}
 		}

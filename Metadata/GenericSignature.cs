@@ -8,7 +8,7 @@ namespace App.Metadata
 
 		public GenericSignature(ImageReader reader)
 		{
-			this.InnerSignature = SignatureBase.aif(reader);
+			this.InnerSignature = SignatureBase.ReadType(reader);
 		}
 	}
 

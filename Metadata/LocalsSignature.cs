@@ -21,7 +21,7 @@ namespace App.Metadata
 
 				this.Kind = callingConvention;
 				this.LocalCount = reader.ReadCompressedInteger();
-				this.LeadingType = SignatureBase.aif(reader);
+				this.LeadingType = SignatureBase.ReadType(reader);
 				this.LocalVariables = new ParameterSignature[this.LocalCount];
 				for (int index = 0; index < this.LocalCount; index++)
 				{

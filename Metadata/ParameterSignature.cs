@@ -49,7 +49,7 @@ namespace App.Metadata
 				if (code == 0x10)
 				{
 					this.IsByRef = true;
-					this.ParamType = SignatureBase.aif(reader);
+					this.ParamType = SignatureBase.ReadType(reader);
 				}
 				else if (code == 0x16)
 				{
@@ -59,7 +59,7 @@ namespace App.Metadata
 				else
 				{
 					reader.Position = position;
-					this.ParamType = SignatureBase.aif(reader);
+					this.ParamType = SignatureBase.ReadType(reader);
 				}
 			}
 		}

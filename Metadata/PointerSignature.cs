@@ -6,7 +6,7 @@ namespace App.Metadata
 
 		public PointerSignature(ImageReader reader) : base(ElementType.Pointer)
 		{
-			this.PointeeType = SignatureBase.aif(reader);
+			this.PointeeType = SignatureBase.ReadType(reader);
 		}
 	}
 

@@ -33,7 +33,7 @@ namespace App.Metadata
 				if (code == 0x10)
 				{
 					this.IsByRef = true;
-					this.ReturnType = SignatureBase.aif(reader);
+					this.ReturnType = SignatureBase.ReadType(reader);
 				}
 				else if (code == 0x16)
 				{
@@ -48,7 +48,7 @@ namespace App.Metadata
 				else
 				{
 					reader.Position = position;
-					this.ReturnType = SignatureBase.aif(reader);
+					this.ReturnType = SignatureBase.ReadType(reader);
 				}
 			}
 		}

@@ -18,7 +18,7 @@ namespace App.Metadata
         /// Reads one type from a signature. Generic instances and generic parameters are read
         /// through and kept by their element type only.
         /// </summary>
-        public static TypeSignature aif(ImageReader reader)
+        public static TypeSignature ReadType(ImageReader reader)
         {
             ElementType element = (ElementType)reader.ReadCompressedInteger();
             switch (element)
@@ -31,15 +31,15 @@ namespace App.Metadata
                 case ElementType.FunctionPointer: return new FunctionPointerSignature(reader);
                 case ElementType.CModReqd:
                 case ElementType.CModOpt:
-                    SignatureBase.bfj(reader);
-                    return SignatureBase.aif(reader);
+                    SignatureBase.ReadTypeDefOrRefToken(reader);
+                    return SignatureBase.ReadType(reader);
                 case ElementType.Var:
                 case ElementType.MVar:
                     reader.ReadCompressedInteger();
                     break;
                 case ElementType.GenericInst:
-                    SignatureBase.aif(reader);
-                    for (int count = reader.ReadCompressedInteger(); count > 0; count--) SignatureBase.aif(reader);
+                    SignatureBase.ReadType(reader);
+                    for (int count = reader.ReadCompressedInteger(); count > 0; count--) SignatureBase.ReadType(reader);
                     break;
             }
             return new TypeSignature(element);
@@ -49,7 +49,7 @@ namespace App.Metadata
         /// Reads a TypeDefOrRef coded index from a signature and returns it as a token: the two
         /// low bits choose TypeDef, TypeRef or TypeSpec, the rest is the row.
         /// </summary>
-        public static int bfj(ImageReader reader)
+        public static int ReadTypeDefOrRefToken(ImageReader reader)
         {
             int coded = reader.ReadCompressedInteger();
             int[] tables = { 0x02000000, 0x01000000, 0x1B000000 };

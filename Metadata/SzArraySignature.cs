@@ -6,7 +6,7 @@ namespace App.Metadata
 
 		public SzArraySignature(ImageReader reader) : base(ElementType.SzArray)
 		{
-			this.ElementSignature = SignatureBase.aif(reader);
+			this.ElementSignature = SignatureBase.ReadType(reader);
 		}
 	}
 

@@ -9,7 +9,7 @@ namespace App.Metadata
 
 		public ValueTypeSignature(ImageReader reader) : base(ElementType.ValueType)
 		{
-			this.TypeToken = SignatureBase.bfj(reader);
+			this.TypeToken = SignatureBase.ReadTypeDefOrRefToken(reader);
 		}
 	}
 

@@ -82,14 +82,14 @@ namespace App.Tests
             Assert.Equal(0x4000, reader.ReadCompressedInteger());
             Assert.Equal(7, reader.Position);
 
-            Assert.Equal(0x01000012, SignatureBase.bfj(new ImageReader(new byte[] { 0x49 })));
-            Assert.Equal(0x1B000001, SignatureBase.bfj(new ImageReader(new byte[] { 0x06 })));
+            Assert.Equal(0x01000012, SignatureBase.ReadTypeDefOrRefToken(new ImageReader(new byte[] { 0x49 })));
+            Assert.Equal(0x1B000001, SignatureBase.ReadTypeDefOrRefToken(new ImageReader(new byte[] { 0x06 })));
 
             // List<int>[]: an array of a generic instance, followed by a string.
             reader = new ImageReader(new byte[] { 0x1D, 0x15, 0x12, 0x05, 0x01, 0x08, 0x0E });
-            SzArraySignature array = Assert.IsType<SzArraySignature>(SignatureBase.aif(reader));
+            SzArraySignature array = Assert.IsType<SzArraySignature>(SignatureBase.ReadType(reader));
             Assert.Equal(ElementType.GenericInst, array.ElementSignature.ElementType);
-            Assert.Equal(ElementType.String, SignatureBase.aif(reader).ElementType);
+            Assert.Equal(ElementType.String, SignatureBase.ReadType(reader).ElementType);
         }
     }
 }
