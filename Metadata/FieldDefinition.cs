@@ -32,7 +32,7 @@ namespace App.Metadata
 			this.metadata = mdt;
 			this.RowIndex = idx;
 			this.Token = 0x04000000 + idx;
-			this.abn();
+			this.Load();
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace App.Metadata
 			this.metadata = mdt;
 			this.RowIndex = idx;
 			this.Token = 0x09000000 + idx;
-			this.acw();
+			this.Load();
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace App.Metadata
 			this.metadata = mdt;
 			this.RowIndex = idx;
 			this.Token = 0x0A000000 + idx;
-			this.ado();
+			this.Load();
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace App.Metadata
 
     public partial class TypeDefinition
     {
-        private void aay()
+        private void Load()
         {
             this.metadata.SeekRow(2, this.RowIndex);
             this.Flags = (uint)this.metadata.ReadIndex(4);
@@ -52,7 +52,7 @@ namespace App.Metadata
 
     public partial class MethodDefinition
     {
-        private void bfi()
+        private void Load()
         {
             this.metadata.SeekRow(6, this.RowIndex);
             this.RvaOffset = this.metadata.ReadIndex(4);
@@ -71,7 +71,7 @@ namespace App.Metadata
 
     public partial class FieldDefinition
     {
-        private void abn()
+        private void Load()
         {
             this.metadata.SeekRow(4, this.RowIndex);
             this.Flags = (ushort)this.metadata.ReadIndex(2);
@@ -85,7 +85,7 @@ namespace App.Metadata
 
     public partial class ParamDefinition
     {
-        private void acp()
+        private void Load()
         {
             this.metadata.SeekRow(8, this.RowIndex);
             this.Flags = (ushort)this.metadata.ReadIndex(2);
@@ -97,7 +97,7 @@ namespace App.Metadata
 
     public partial class InterfaceImplementation
     {
-        private void acw()
+        private void Load()
         {
             this.metadata.SeekRow(9, this.RowIndex);
             this.TypeIndex = this.metadata.ReadIndex(this.metadata.TableIndexSize(2));
@@ -110,7 +110,7 @@ namespace App.Metadata
         /// <summary>
         /// A signature blob that starts with 0x06 is a field's; any other is a method's.
         /// </summary>
-        private void ado()
+        private void Load()
         {
             this.metadata.SeekRow(10, this.RowIndex);
             this.ClassIndex = this.metadata.ReadIndex(this.metadata.CodedIndexSize(0x47));

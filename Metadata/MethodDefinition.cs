@@ -40,7 +40,7 @@ namespace App.Metadata
 			this.metadata = mdt;
 			this.RowIndex = idx;
 			this.Token = 0x06000000 + idx;
-			this.bfi();
+			this.Load();
 		}
 	}
 }

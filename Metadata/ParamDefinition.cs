@@ -26,7 +26,7 @@ namespace App.Metadata
 			this.metadata = mdt;
 			this.RowIndex = idx;
 			this.Token = 0x08000000 + idx;
-			this.acp();
+			this.Load();
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace App.Metadata
 			this.metadata = mdt;
 			this.RowIndex = idx;
 			this.Token = 0x02000000 + idx;
-			this.aay();
+			this.Load();
 		}
 	}
 }
