@@ -107,39 +107,39 @@ namespace App.Metadata
             MetadataTableReader self = this;
             this.ModuleTable = this.ReadRows(0, i => new ModuleRow(ref self, i));
             this.TypeDefTable = this.ReadRows(2, i => new TypeDefRow(ref self, i));
-            this.FieldTable = this.ReadRows(2, i => new TypeDefinition(ref self, i));
-            this.ParamTable = this.ReadRows(4, i => new FieldDefinition(ref self, i));
-            this.InterfaceImplTable = this.ReadRows(6, i => new MethodDefinition(ref self, i));
-            this.MemberRefTable = this.ReadRows(8, i => new ParamDefinition(ref self, i));
-            this.ConstantTable = this.ReadRows(9, i => new InterfaceImplementation(ref self, i));
-            this.CustomAttributeTable = this.ReadRows(10, i => new MemberReference(ref self, i));
+            this.TypeDefinitionTable = this.ReadRows(2, i => new TypeDefinition(ref self, i));
+            this.FieldTable = this.ReadRows(4, i => new FieldDefinition(ref self, i));
+            this.MethodTable = this.ReadRows(6, i => new MethodDefinition(ref self, i));
+            this.ParamTable = this.ReadRows(8, i => new ParamDefinition(ref self, i));
+            this.InterfaceImplTable = this.ReadRows(9, i => new InterfaceImplementation(ref self, i));
+            this.MemberRefTable = this.ReadRows(10, i => new MemberReference(ref self, i));
 
             // A type owns the fields and methods from its list index up to the next type's; a
             // method owns the parameters from its list index up to the next method's.
-            for (int t = 0; t < this.FieldTable.Length; t++)
+            for (int t = 0; t < this.TypeDefinitionTable.Length; t++)
             {
-                TypeDefinition type = this.FieldTable[t];
+                TypeDefinition type = this.TypeDefinitionTable[t];
                 this.TypeNamesByOffset[type.NameIndex] = type.Name;
-                int fieldEnd = t + 1 < this.FieldTable.Length ? this.FieldTable[t + 1].FieldListIndex : this.ParamTable.Length + 1;
-                for (int f = type.FieldListIndex; f < fieldEnd && f <= this.ParamTable.Length; f++)
+                int fieldEnd = t + 1 < this.TypeDefinitionTable.Length ? this.TypeDefinitionTable[t + 1].FieldListIndex : this.FieldTable.Length + 1;
+                for (int f = type.FieldListIndex; f < fieldEnd && f <= this.FieldTable.Length; f++)
                 {
-                    type.Fields[f] = this.ParamTable[f - 1];
-                    this.FieldNamesByOffset[this.ParamTable[f - 1].NameIndex] = this.ParamTable[f - 1].Name;
+                    type.Fields[f] = this.FieldTable[f - 1];
+                    this.FieldNamesByOffset[this.FieldTable[f - 1].NameIndex] = this.FieldTable[f - 1].Name;
                 }
-                int methodEnd = t + 1 < this.FieldTable.Length ? this.FieldTable[t + 1].MethodListIndex : this.InterfaceImplTable.Length + 1;
-                for (int m = type.MethodListIndex; m < methodEnd && m <= this.InterfaceImplTable.Length; m++)
+                int methodEnd = t + 1 < this.TypeDefinitionTable.Length ? this.TypeDefinitionTable[t + 1].MethodListIndex : this.MethodTable.Length + 1;
+                for (int m = type.MethodListIndex; m < methodEnd && m <= this.MethodTable.Length; m++)
                 {
-                    type.Methods[m] = this.InterfaceImplTable[m - 1];
-                    this.MethodNamesByOffset[this.InterfaceImplTable[m - 1].NameIndex] = this.InterfaceImplTable[m - 1].Name;
+                    type.Methods[m] = this.MethodTable[m - 1];
+                    this.MethodNamesByOffset[this.MethodTable[m - 1].NameIndex] = this.MethodTable[m - 1].Name;
                 }
             }
-            for (int m = 0; m < this.InterfaceImplTable.Length; m++)
+            for (int m = 0; m < this.MethodTable.Length; m++)
             {
-                MethodDefinition method = this.InterfaceImplTable[m];
-                int paramEnd = m + 1 < this.InterfaceImplTable.Length ? this.InterfaceImplTable[m + 1].ParameterListIndex : this.MemberRefTable.Length + 1;
-                for (int p = method.ParameterListIndex; p < paramEnd && p <= this.MemberRefTable.Length; p++)
+                MethodDefinition method = this.MethodTable[m];
+                int paramEnd = m + 1 < this.MethodTable.Length ? this.MethodTable[m + 1].ParameterListIndex : this.ParamTable.Length + 1;
+                for (int p = method.ParameterListIndex; p < paramEnd && p <= this.ParamTable.Length; p++)
                 {
-                    method.Parameters[p] = this.MemberRefTable[p - 1];
+                    method.Parameters[p] = this.ParamTable[p - 1];
                 }
             }
         }

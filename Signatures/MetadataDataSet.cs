@@ -86,7 +86,7 @@ namespace App.Signatures
 				MetadataTableReader tables = assembly.Tables;
 				string module = tables.ModuleTable[0].Name;
 				this.AddNode(module, module, "Module", "");
-				foreach (TypeDefinition type in tables.FieldTable)
+				foreach (TypeDefinition type in tables.TypeDefinitionTable)
 				{
 					string typeKey = module + "/" + type.Token.ToString("X8");
 					this.AddNode(typeKey, type.FullName, "Type", module);

@@ -14,15 +14,15 @@ namespace App.Tests
         {
             AssemblyLoader loader = new AssemblyLoader(SampleAssemblies.Build(SampleAssemblies.Library, "Lib"));
             MetadataTableReader tables = loader.Tables;
-            Assert.Equal(new[] { "<Module>", "Shape", "Point" }, tables.FieldTable.Select(t => t.Name));
-            TypeDefinition shape = tables.FieldTable[1];
+            Assert.Equal(new[] { "<Module>", "Shape", "Point" }, tables.TypeDefinitionTable.Select(t => t.Name));
+            TypeDefinition shape = tables.TypeDefinitionTable[1];
             Assert.Equal("Lib.Shape", shape.FullName);
             Assert.Equal(new[] { "Width", "Label" }, shape.Fields.Values.Cast<FieldDefinition>().Select(f => f.Name));
             Assert.Equal(ElementType.String, ((FieldDefinition)shape.Fields.GetByIndex(1)).ParsedSignature.FieldType.ElementType);
             MethodDefinition area = shape.Methods.Values.Cast<MethodDefinition>().Single(m => m.Name == "Area");
             Assert.Equal(2, area.ParsedSignature.ParamCount);
             Assert.Equal(new[] { "scale", "offset" }, area.Parameters.Values.Cast<ParamDefinition>().Select(p => p.Name));
-            MethodDefinition make = tables.FieldTable[2].Methods.Values.Cast<MethodDefinition>().Single(m => m.Name == "Make");
+            MethodDefinition make = tables.TypeDefinitionTable[2].Methods.Values.Cast<MethodDefinition>().Single(m => m.Name == "Make");
             Assert.Equal(new[] { "x", "y", "z" }, make.Parameters.Values.Cast<ParamDefinition>().Select(p => p.Name));
             Assert.IsType<ValueTypeSignature>(make.ParsedSignature.ReturnType.ReturnType);
             Assert.Equal(0x02000002, tables.TypeDefTable[1].Token);
@@ -31,8 +31,8 @@ namespace App.Tests
             // A generic method's signature, its own and a reference to one, holds a generic
             // parameter count before its parameter count.
             tables = new AssemblyLoader(SampleAssemblies.Build("namespace Sample { public class Finder { public int Find<T>(T[] items, T item, int start) { return System.Array.IndexOf<T>(items, item, start); } } }", "Gen")).Tables;
-            Assert.Equal(3, tables.FieldTable[1].Methods.Values.Cast<MethodDefinition>().Single(m => m.Name == "Find").ParsedSignature.ParamCount);
-            Assert.Equal(3, tables.CustomAttributeTable.Single(r => r.Name == "IndexOf").MethodRef.ParamCount);
+            Assert.Equal(3, tables.TypeDefinitionTable[1].Methods.Values.Cast<MethodDefinition>().Single(m => m.Name == "Find").ParsedSignature.ParamCount);
+            Assert.Equal(3, tables.MemberRefTable.Single(r => r.Name == "IndexOf").MethodRef.ParamCount);
         }
 
         [Fact]
