@@ -192,7 +192,7 @@ namespace App.Forms
 			if (textProjectName.Text.Trim().Length ==0)
 			{
 				string n = MainWindowControls.GetText("90000");
-				PlaceholderView.oa(this,n);
+				PlaceholderView.ShowTip(this,n);
 				return;
 			}
 			// The properties are set only here, so after Cancel or a closed window they still hold

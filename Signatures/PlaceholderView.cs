@@ -12,7 +12,7 @@ namespace App.Signatures
 		/// <summary>
 		/// Shows the text in a tip over the middle of the form for three seconds.
 		/// </summary>
-		public static void oa(System.Windows.Forms.Form form, string text)
+		public static void ShowTip(System.Windows.Forms.Form form, string text)
 		{
 			System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
 			tip.Show(text, form, form.ClientSize.Width / 4, form.ClientSize.Height / 2, 3000);
