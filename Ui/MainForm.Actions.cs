@@ -3,15 +3,14 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using App.Forms;
+using App.Signatures;
 using App.Metadata;
-using TreeItem = App.Signatures.ItemTreeNode;
-using DataItem = App.Signatures.MetadataDataSet;
 
 namespace App.Ui
 {
 	public partial class MainForm
 	{
-		private DataItem catalog = null;
+		private MetadataDataSet catalog = null;
 		private App.Signatures.RecentFilesStore recentList = new App.Signatures.RecentFilesStore();
 		/// <summary>
 		/// The assemblies that are open, which the catalog is filled from.
@@ -78,7 +77,7 @@ namespace App.Ui
 			}
 			if (this.catalog == null)
 			{
-				this.catalog = new DataItem();
+				this.catalog = new MetadataDataSet();
 				string sPath = Path.Combine(Application.StartupPath, this.dataFileName);
 				if (File.Exists(sPath))
 				{
@@ -90,23 +89,23 @@ namespace App.Ui
 
 			// Parents come before their children in the node table, so one pass builds the tree.
 			System.Collections.Hashtable objNodes = new System.Collections.Hashtable();
-			foreach (DataRow objRow in this.catalog.Tables[DataItem.NodeTableName].Rows)
+			foreach (DataRow objRow in this.catalog.Tables[MetadataDataSet.NodeTableName].Rows)
 			{
 				string sKey = (string)objRow["Key"];
 				if (sKey != sModule && !sKey.StartsWith(sModule + "/")) continue;
-				TreeItem objNode = new TreeItem(sKey, (string)objRow["Name"], (string)objRow["Kind"], 0, 0);
+				ItemTreeNode objNode = new ItemTreeNode(sKey, (string)objRow["Name"], (string)objRow["Kind"], 0, 0);
 				objNodes[sKey] = objNode;
-				TreeItem objParent = (TreeItem)objNodes[objRow["Parent"]];
+				ItemTreeNode objParent = (ItemTreeNode)objNodes[objRow["Parent"]];
 				if (objParent == null) this.navigationTree.Nodes.Add(objNode); else objParent.Nodes.Add(objNode);
 			}
 		}
 
-		private TreeItem FindNode(TreeNodeCollection objNodes, string sKey)
+		private ItemTreeNode FindNode(TreeNodeCollection objNodes, string sKey)
 		{
-			foreach (TreeItem objNode in objNodes)
+			foreach (ItemTreeNode objNode in objNodes)
 			{
 				if (objNode.GetKey() == sKey) return objNode;
-				TreeItem objFound = this.FindNode(objNode.Nodes, sKey);
+				ItemTreeNode objFound = this.FindNode(objNode.Nodes, sKey);
 				if (objFound != null) return objFound;
 			}
 			return null;
@@ -128,7 +127,7 @@ namespace App.Ui
 		/// <summary>
 		/// Shows the node's records on the first two tabs.
 		/// </summary>
-		private void ShowNodePage(TreeItem objNode)
+		private void ShowNodePage(ItemTreeNode objNode)
 		{
 			if (this.catalog == null) return;
 			this.catalog.CurrentKey = objNode.GetKey();
@@ -139,7 +138,7 @@ namespace App.Ui
 		/// <summary>
 		/// Shows the node's kind and key in the status bar and enables the node commands.
 		/// </summary>
-		private void ShowNodeActions(TreeItem objNode)
+		private void ShowNodeActions(ItemTreeNode objNode)
 		{
 			this.statusBar.Text = objNode.NodeType + " " + objNode.GetKey();
 			this.UpdateButtonStates(0);
@@ -148,10 +147,10 @@ namespace App.Ui
 		/// <summary>
 		/// Keeps the node's check state in the check column of its catalog row.
 		/// </summary>
-		private void MarkNode(TreeItem objNode, bool bChecked)
+		private void MarkNode(ItemTreeNode objNode, bool bChecked)
 		{
 			if (this.catalog == null) return;
-			DataRow objRow = this.catalog.Tables[DataItem.NodeTableName].Rows.Find(objNode.GetKey());
+			DataRow objRow = this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Find(objNode.GetKey());
 			if (objRow != null) objRow[0] = bChecked;
 		}
 
@@ -163,16 +162,16 @@ namespace App.Ui
 		/// <summary>
 		/// Removes from the tree the node with the key of the given copy.
 		/// </summary>
-		private void RemoveNode(TreeItem objNode)
+		private void RemoveNode(ItemTreeNode objNode)
 		{
-			TreeItem objTreeNode = this.FindNode(this.navigationTree.Nodes, objNode.GetKey());
+			ItemTreeNode objTreeNode = this.FindNode(this.navigationTree.Nodes, objNode.GetKey());
 			if (objTreeNode != null) objTreeNode.Remove();
 		}
 
 		/// <summary>
 		/// Removes the rows of the node and of the nodes below it from every catalog table.
 		/// </summary>
-		private void RemoveNodeData(TreeItem objNode)
+		private void RemoveNodeData(ItemTreeNode objNode)
 		{
 			string sKey = objNode.GetKey();
 			foreach (DataTable objTable in this.catalog.Tables)

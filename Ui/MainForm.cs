@@ -3,10 +3,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using App.Forms;
-using HelpLinks = App.Signatures.MainWindowControls;
-using TreeItem = App.Signatures.ItemTreeNode;
-using ProgressDialog = App.Forms.NoticeForm;
-using DataItem = App.Signatures.MetadataDataSet;
+using App.Signatures;
 
 namespace App.Ui
 {
@@ -15,8 +12,8 @@ namespace App.Ui
 		#region " Interfaz Acciones " 
 		private void InitializeShell()
 		{
-			HelpLinks objHelpLinks = new HelpLinks(this.mainMenu, this.mainTabs, this.mainToolBar, this.secondaryToolBar, this.statusBar, this.bottomPanel);
-			objHelpLinks.Attach();
+			MainWindowControls objControls = new MainWindowControls(this.mainMenu, this.mainTabs, this.mainToolBar, this.secondaryToolBar, this.statusBar, this.bottomPanel);
+			objControls.Attach();
 		}
 
 		private void ResetPlaceholder()
@@ -72,11 +69,11 @@ namespace App.Ui
 			{
 				// The caption text resource depends on edit mode. Both captions end with the
 				// current recent entry.
-				this.Text = HelpLinks.GetText(90043.ToString()) + HexXorDecoder.DecodeHexXor("121F12") + this.recentList.GetCurrent();
+				this.Text = MainWindowControls.GetText(90043.ToString()) + HexXorDecoder.DecodeHexXor("121F12") + this.recentList.GetCurrent();
 			}
 			else
 			{
-				this.Text = HelpLinks.GetText(90042.ToString()) + HexXorDecoder.DecodeHexXor("121F12") + this.recentList.GetCurrent();
+				this.Text = MainWindowControls.GetText(90042.ToString()) + HexXorDecoder.DecodeHexXor("121F12") + this.recentList.GetCurrent();
 			}
 		}
 		#endregion
@@ -141,7 +138,7 @@ namespace App.Ui
 
 		private void ConfirmExit()
 		{
-			string sQuestion = HelpLinks.GetText(90030.ToString());
+			string sQuestion = MainWindowControls.GetText(90030.ToString());
 			//Preguntarle si desea cerrar el programa
 			if (Dialogs.Show(this, sQuestion) == DialogResult.Yes)
 			{
@@ -206,14 +203,14 @@ namespace App.Ui
 				return;
 			}
 			PickRandomDelay();
-			ProgressDialog objWait = new ProgressDialog();
+			NoticeForm objWait = new NoticeForm();
 			objWait.Show();
 			objWait.TopMost = true;
 			objWait.Refresh();
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			try
 			{
-				TreeItem objNode = (TreeItem)e.Node;
+				ItemTreeNode objNode = (ItemTreeNode)e.Node;
 				// Read the check state before the page and actions are shown, because MarkNode
 				// must receive the state the user saw.
 				bool bChecked = objNode.Checked;
@@ -286,13 +283,13 @@ namespace App.Ui
 			{
 				return;
 			}
-			string sQuestion = HelpLinks.GetText(90031.ToString());
+			string sQuestion = MainWindowControls.GetText(90031.ToString());
 			// Deletion proceeds only on an explicit Yes, and only while a node is selected.
 			if (Dialogs.Show(this, sQuestion) != DialogResult.Yes)
 			{
 				return;
 			}
-			ProgressDialog objWait = new ProgressDialog();
+			NoticeForm objWait = new NoticeForm();
 			objWait.Show();
 			objWait.TopMost = true;
 			objWait.Refresh();
@@ -300,9 +297,9 @@ namespace App.Ui
 
 			try
 			{
-				// The selected node is wrapped in a new TreeItem and unchecked. The page, actions
+				// The selected node is wrapped in a new ItemTreeNode and unchecked. The page, actions
 				// and removal all work on this copy.
-				TreeItem objThemeNode = new TreeItem((TreeItem)this.navigationTree.SelectedNode);
+				ItemTreeNode objThemeNode = new ItemTreeNode((ItemTreeNode)this.navigationTree.SelectedNode);
 				objThemeNode.Checked = false;
 				if (this.CanDeleteNode())
 				{
@@ -451,9 +448,9 @@ namespace App.Ui
 			}
 
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
-			ProgressDialog objWait = new ProgressDialog();
+			NoticeForm objWait = new NoticeForm();
 			objWait.Show();
-			objWait.Message = HelpLinks.GetText(61802.ToString());
+			objWait.Message = MainWindowControls.GetText(61802.ToString());
 			objWait.TopMost = true;
 			objWait.Refresh();
 			// DoEvents lets the wait dialog paint before the blocking work on the UI thread
@@ -480,7 +477,7 @@ namespace App.Ui
 
 		private void EditSelectedNode()
 		{
-			TreeItem objNode = (TreeItem)this.navigationTree.SelectedNode;
+			ItemTreeNode objNode = (ItemTreeNode)this.navigationTree.SelectedNode;
 			if (objNode == null)
 			{
 				return;
@@ -489,7 +486,7 @@ namespace App.Ui
 			{
 				return;
 			}
-			DataItem objData = this.catalog;
+			MetadataDataSet objData = this.catalog;
 			// The dialog receives the catalog by reference along with the node's key and text, and
 			// is disposed after it closes.
 			EditDialog objDialog = new EditDialog(ref objData, objNode.GetKey(), objNode.Text);
@@ -511,9 +508,9 @@ namespace App.Ui
 			}
 
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
-			ProgressDialog objWait = new ProgressDialog();
+			NoticeForm objWait = new NoticeForm();
 			objWait.Show();
-			objWait.Message = HelpLinks.GetText(61804.ToString());
+			objWait.Message = MainWindowControls.GetText(61804.ToString());
 			objWait.TopMost = true;
 			objWait.Refresh();
 			System.Windows.Forms.Application.DoEvents();
@@ -583,7 +580,7 @@ namespace App.Ui
 			this.mainTabs.SelectedTab = this.advancedTab;
 			this.UpdateButtonStates(4);
 
-			string sQuestion = HelpLinks.GetText(90033.ToString());
+			string sQuestion = MainWindowControls.GetText(90033.ToString());
 			// The tab and button state above change before the question is asked, so they stay
 			// changed even if the user answers No.
 			if (Dialogs.Show(this, sQuestion) != DialogResult.Yes) {return;}
@@ -595,7 +592,7 @@ namespace App.Ui
 			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows.Count <= 0) return;
 
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
-			ProgressDialog objWait = new ProgressDialog();
+			NoticeForm objWait = new NoticeForm();
 			objWait.Show();
 			objWait.Refresh();
 			System.Windows.Forms.Application.DoEvents();
@@ -604,7 +601,7 @@ namespace App.Ui
 
 			// The caption is built from two text resources around the row count. For example, 25
 			// rows gives prefix + "25" + suffix.
-			this.detailGrid2.CaptionText = HelpLinks.GetText(61240.ToString()) + this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows.Count.ToString() + HelpLinks.GetText(61241.ToString());
+			this.detailGrid2.CaptionText = MainWindowControls.GetText(61240.ToString()) + this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows.Count.ToString() + MainWindowControls.GetText(61241.ToString());
 			this.detailGrid2.Refresh();
 
 			objWait.Hide();
@@ -697,7 +694,7 @@ namespace App.Ui
 			}
 			if (this.navigationTree.SelectedNode == null)
 			{
-				string sMessage = HelpLinks.GetText(90002.ToString());
+				string sMessage = MainWindowControls.GetText(90002.ToString());
 				Dialogs.Show(sMessage);
 				return;
 			}
@@ -707,7 +704,7 @@ namespace App.Ui
 			{
 				case 0:
 				{
-					TreeItem objNode = (TreeItem)this.navigationTree.SelectedNode;
+					ItemTreeNode objNode = (ItemTreeNode)this.navigationTree.SelectedNode;
 					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), HexXorDecoder.DecodeHexXor("60575C535F57"));
 					objForm.ShowDialog();
 					objForm.Dispose();
@@ -716,7 +713,7 @@ namespace App.Ui
 				}
 				case 1:
 				{
-					TreeItem objNode = (TreeItem)this.navigationTree.SelectedNode;
+					ItemTreeNode objNode = (ItemTreeNode)this.navigationTree.SelectedNode;
 					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), HexXorDecoder.DecodeHexXor("715D5C46405D5E745E5D45"));
 					objForm.ShowDialog();
 					objForm.Dispose();
