@@ -550,7 +550,7 @@ namespace App.Ui
 			if (this.catalog.Tables.Count == 0) return;
 			// Each of these helpers requires a non-empty recent list, a catalog with tables, and
 			// this named table. If any is missing, the step is silently skipped.
-			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")] == null) return;
+			if (this.catalog.Tables[MetadataDataSet.NodeTableName] == null) return;
 			this.catalog.Verify();
 		}
 
@@ -561,7 +561,7 @@ namespace App.Ui
 			if (this.alternateViewRadio.Checked) return;
 			if (this.catalog == null) return;
 			if (this.catalog.Tables.Count == 0) return;
-			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")] == null) return;
+			if (this.catalog.Tables[MetadataDataSet.NodeTableName] == null) return;
 			this.catalog.ApplyAlternate();
 		}
 
@@ -570,7 +570,7 @@ namespace App.Ui
 			if (this.recentList.GetItems().Length == 0) return;
 			if (this.catalog == null) return;
 			if (this.catalog.Tables.Count == 0) return;
-			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")] == null) return;
+			if (this.catalog.Tables[MetadataDataSet.NodeTableName] == null) return;
 			this.catalog.Release();
 		}
 
@@ -587,9 +587,9 @@ namespace App.Ui
 
 			if (this.catalog == null) return;
 			if (this.catalog.Tables.Count == 0) return;
-			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")] == null) return;
-			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows == null) return;
-			if (this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows.Count <= 0) return;
+			if (this.catalog.Tables[MetadataDataSet.NodeTableName] == null) return;
+			if (this.catalog.Tables[MetadataDataSet.NodeTableName].Rows == null) return;
+			if (this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Count <= 0) return;
 
 			Cursor = System.Windows.Forms.Cursors.WaitCursor;
 			NoticeForm objWait = new NoticeForm();
@@ -601,7 +601,7 @@ namespace App.Ui
 
 			// The caption is built from two text resources around the row count. For example, 25
 			// rows gives prefix + "25" + suffix.
-			this.detailGrid2.CaptionText = MainWindowControls.GetText(61240.ToString()) + this.catalog.Tables[HexXorDecoder.DecodeHexXor("605741475E46")].Rows.Count.ToString() + MainWindowControls.GetText(61241.ToString());
+			this.detailGrid2.CaptionText = MainWindowControls.GetText(61240.ToString()) + this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Count.ToString() + MainWindowControls.GetText(61241.ToString());
 			this.detailGrid2.Refresh();
 
 			objWait.Hide();
@@ -705,7 +705,7 @@ namespace App.Ui
 				case 0:
 				{
 					ItemTreeNode objNode = (ItemTreeNode)this.navigationTree.SelectedNode;
-					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), HexXorDecoder.DecodeHexXor("60575C535F57"));
+					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), MetadataDataSet.MainTableName);
 					objForm.ShowDialog();
 					objForm.Dispose();
 					objForm = null;
@@ -714,7 +714,7 @@ namespace App.Ui
 				case 1:
 				{
 					ItemTreeNode objNode = (ItemTreeNode)this.navigationTree.SelectedNode;
-					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), HexXorDecoder.DecodeHexXor("715D5C46405D5E745E5D45"));
+					RecordForm objForm = new RecordForm(this.catalog, objNode.GetKey(), MetadataDataSet.DetailTableName);
 					objForm.ShowDialog();
 					objForm.Dispose();
 					objForm = null;
