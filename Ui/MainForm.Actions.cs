@@ -15,7 +15,7 @@ namespace App.Ui
 		/// <summary>
 		/// The assemblies that are open, which the catalog is filled from.
 		/// </summary>
-		private System.Collections.ArrayList pendingEdits = new System.Collections.ArrayList();
+		private System.Collections.ArrayList openAssemblies = new System.Collections.ArrayList();
 		/// <summary>
 		/// The catalog file beside the executable.
 		/// </summary>
@@ -40,13 +40,13 @@ namespace App.Ui
 		/// <summary>
 		/// Asks for an assembly file and opens it.
 		/// </summary>
-		private void OpenTools()
+		private void OpenAssemblyFile()
 		{
 			OpenFileDialog objDialog = new OpenFileDialog();
 			objDialog.Filter = "*.dll;*.exe|*.dll;*.exe|*.*|*.*";
 			if (objDialog.ShowDialog(this) == DialogResult.OK)
 			{
-				this.OpenRecent(objDialog.FileName);
+				this.OpenAssembly(objDialog.FileName);
 				this.RebuildRecentMenu();
 			}
 			objDialog.Dispose();
@@ -57,7 +57,7 @@ namespace App.Ui
 		/// its module to the tree, and records it in the recent list. A module that is already
 		/// open is not added again.
 		/// </summary>
-		private void OpenRecent(string sFile)
+		private void OpenAssembly(string sFile)
 		{
 			AssemblyLoader objAssembly;
 			try
@@ -84,8 +84,8 @@ namespace App.Ui
 					this.catalog.ReadXml(sPath, XmlReadMode.IgnoreSchema);
 				}
 			}
-			this.pendingEdits.Add(objAssembly);
-			this.catalog.Populate(this.mainGrid, this.pendingEdits, 4);
+			this.openAssemblies.Add(objAssembly);
+			this.catalog.Populate(this.mainGrid, this.openAssemblies, 4);
 
 			// Parents come before their children in the node table, so one pass builds the tree.
 			System.Collections.Hashtable objNodes = new System.Collections.Hashtable();
@@ -114,7 +114,7 @@ namespace App.Ui
 		/// <summary>
 		/// Asks for a project's name, creator and note, and shows the name in the status bar.
 		/// </summary>
-		private void ShowDetailDialog()
+		private void ShowProjectDialog()
 		{
 			ProjectDialog objDialog = new ProjectDialog();
 			if (objDialog.ShowDialog(this) == DialogResult.OK)
@@ -202,7 +202,7 @@ namespace App.Ui
 		/// </summary>
 		private void ApplyGridLayout()
 		{
-			this.detailGrid2.PreferredColumnWidth = Math.Max(75, (this.detailGrid2.ClientSize.Width - this.detailGrid2.RowHeaderWidth) / 6);
+			this.nodeGrid.PreferredColumnWidth = Math.Max(75, (this.nodeGrid.ClientSize.Width - this.nodeGrid.RowHeaderWidth) / 6);
 		}
 
 		/// <summary>
@@ -221,7 +221,7 @@ namespace App.Ui
 		/// <summary>
 		/// Writes the catalog to the data file beside the executable.
 		/// </summary>
-		private void SavePending()
+		private void WriteCatalog()
 		{
 			this.catalog.WriteXml(Path.Combine(Application.StartupPath, this.dataFileName), XmlWriteMode.IgnoreSchema);
 		}

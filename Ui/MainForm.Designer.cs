@@ -5,7 +5,7 @@ namespace App.Ui
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem fileMenuItem;
-		private System.Windows.Forms.MenuItem recentMenuItem2;
+		private System.Windows.Forms.MenuItem recentMenuItem;
 		private System.Windows.Forms.MenuItem saveMenuItem;
 		private System.Windows.Forms.MenuItem exitMenuItem;
 		private System.Windows.Forms.MenuItem dataMenuItem;
@@ -42,7 +42,7 @@ namespace App.Ui
 		private System.Windows.Forms.TabPage diagnosticsTab;
 		private System.Windows.Forms.DataGrid mainGrid;
 		private System.Windows.Forms.DataGrid detailGrid;
-		private System.Windows.Forms.DataGrid detailGrid2;
+		private System.Windows.Forms.DataGrid nodeGrid;
 		private System.Windows.Forms.RadioButton alternateViewRadio;
 
 		protected override void Dispose(bool disposing)
@@ -61,11 +61,11 @@ namespace App.Ui
 		{
 			this.components = new System.ComponentModel.Container();
 			this.mainMenu = new System.Windows.Forms.MainMenu();
-			this.recentMenuItem2 = new System.Windows.Forms.MenuItem("61402");
-			this.saveMenuItem = new System.Windows.Forms.MenuItem("61403", new System.EventHandler(this.OnPendingChangesClick));
+			this.recentMenuItem = new System.Windows.Forms.MenuItem("61402");
+			this.saveMenuItem = new System.Windows.Forms.MenuItem("61403", new System.EventHandler(this.OnSaveClick));
 			this.exitMenuItem = new System.Windows.Forms.MenuItem("61404", new System.EventHandler(this.OnExitRequested));
 			this.fileMenuItem = new System.Windows.Forms.MenuItem("61401", new System.Windows.Forms.MenuItem[] {
-				this.recentMenuItem2, this.saveMenuItem, new System.Windows.Forms.MenuItem("-"), this.exitMenuItem});
+				this.recentMenuItem, this.saveMenuItem, new System.Windows.Forms.MenuItem("-"), this.exitMenuItem});
 			this.dataMenuItem = new System.Windows.Forms.MenuItem("61405", new System.Windows.Forms.MenuItem[] {
 				new System.Windows.Forms.MenuItem("61406", new System.EventHandler(this.RefreshGrid)),
 				new System.Windows.Forms.MenuItem("61407", new System.EventHandler(this.ReloadAllData)),
@@ -98,7 +98,7 @@ namespace App.Ui
 			for (int i = 0; i < 3; i++) this.menuImages.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.imageMenuExtender = new App.Components.ImageMenuExtender(this.components);
 			this.imageMenuExtender.ImageList = this.menuImages;
-			this.imageMenuExtender.RegisterItem(this.recentMenuItem2, "0");
+			this.imageMenuExtender.RegisterItem(this.recentMenuItem, "0");
 			this.imageMenuExtender.RegisterItem(this.saveMenuItem, "1");
 			this.imageMenuExtender.RegisterItem(this.exitMenuItem, "2");
 			// 
@@ -138,7 +138,7 @@ namespace App.Ui
 			this.editButton.Text = "61410";
 			this.editButton.Size = new System.Drawing.Size(110, 28);
 			this.editButton.Location = new System.Drawing.Point(118, 4);
-			this.editButton.Click += new System.EventHandler(this.OnRefreshToolClick);
+			this.editButton.Click += new System.EventHandler(this.OnEditClick);
 			this.bottomPanel = new System.Windows.Forms.Panel();
 			this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.bottomPanel.Height = 36;
@@ -167,10 +167,10 @@ namespace App.Ui
 			this.detailGrid = new System.Windows.Forms.DataGrid();
 			this.detailGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.NoOpGridMouse);
 			this.detailGrid.CurrentCellChanged += new System.EventHandler(this.EmptyHandler18);
-			this.detailGrid2 = new System.Windows.Forms.DataGrid();
-			this.detailGrid2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.NoOpGridMouse);
-			this.detailGrid2.CurrentCellChanged += new System.EventHandler(this.EmptyHandler19);
-			foreach (System.Windows.Forms.DataGrid objGrid in new System.Windows.Forms.DataGrid[] { this.mainGrid, this.detailGrid, this.detailGrid2 })
+			this.nodeGrid = new System.Windows.Forms.DataGrid();
+			this.nodeGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.NoOpGridMouse);
+			this.nodeGrid.CurrentCellChanged += new System.EventHandler(this.EmptyHandler19);
+			foreach (System.Windows.Forms.DataGrid objGrid in new System.Windows.Forms.DataGrid[] { this.mainGrid, this.detailGrid, this.nodeGrid })
 			{
 				objGrid.Dock = System.Windows.Forms.DockStyle.Fill;
 			}
@@ -183,7 +183,7 @@ namespace App.Ui
 			this.detailTab = new System.Windows.Forms.TabPage("61481");
 			this.detailTab.Controls.Add(this.detailGrid);
 			this.advancedTab = new System.Windows.Forms.TabPage("61482");
-			this.advancedTab.Controls.AddRange(new System.Windows.Forms.Control[] { this.detailGrid2, this.alternateViewRadio });
+			this.advancedTab.Controls.AddRange(new System.Windows.Forms.Control[] { this.nodeGrid, this.alternateViewRadio });
 			this.diagnosticsTab = new System.Windows.Forms.TabPage("61483");
 			this.mainTabs = new System.Windows.Forms.TabControl();
 			this.mainTabs.Dock = System.Windows.Forms.DockStyle.Fill;

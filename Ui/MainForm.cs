@@ -38,7 +38,7 @@ namespace App.Ui
 			{
 				return;
 			}
-			this.recentMenuItem2.MenuItems.Clear();
+			this.recentMenuItem.MenuItems.Clear();
 			foreach (string sChildMenu in aItems)
 			{
 				// Blank entries are skipped, so the submenu may have fewer items than the list.
@@ -47,7 +47,7 @@ namespace App.Ui
 					continue;
 				}
 				MenuItem objChildItem = new MenuItem(sChildMenu);
-				this.recentMenuItem2.MenuItems.Add(objChildItem);
+				this.recentMenuItem.MenuItems.Add(objChildItem);
 				objChildItem.Click += new System.EventHandler(this.OnRecentItemClick);
 			}
 			return;
@@ -60,11 +60,11 @@ namespace App.Ui
 			if (objMenuItem.Text.Length <= 0) {
 				return;
 			}
-			this.OpenRecent(objMenuItem.Text);
+			this.OpenAssembly(objMenuItem.Text);
 			RebuildRecentMenu();
 			// The menu is rebuilt after opening, so the check mark is set on the rebuilt item
 			// that carries the opened entry.
-			foreach (MenuItem objItem in this.recentMenuItem2.MenuItems) objItem.Checked = (objItem.Text == objMenuItem.Text);
+			foreach (MenuItem objItem in this.recentMenuItem.MenuItems) objItem.Checked = (objItem.Text == objMenuItem.Text);
 			if (AppSession.EditMode)
 			{
 				// The caption text resource depends on edit mode. Both captions end with the
@@ -92,7 +92,7 @@ namespace App.Ui
 					this.EmptyHandler5(sender, e);
 					break;
 				case 2:
-					this.OnRebuildMenuRequested(sender, e);
+					this.OnReopenRequested(sender, e);
 					break;
 				case 3:
 					this.OnSecondaryActionRequested(sender, e);
@@ -101,13 +101,13 @@ namespace App.Ui
 					this.EditSelectedNode();
 					break;
 				case 7:
-					this.OpenTools();
+					this.OpenAssemblyFile();
 					break;
 				case 8:
-					this.CommitPending();
+					this.SaveCatalog();
 					break;
 				case 9:
-					this.ShowDetailDialog();
+					this.ShowProjectDialog();
 					break;
 				case 12:
 					this.EmptyHandler15(sender, e);
@@ -129,7 +129,7 @@ namespace App.Ui
 			}
 		}
 
-		private void OnRebuildMenuRequested(object sender, System.EventArgs e)
+		private void OnReopenRequested(object sender, System.EventArgs e)
 		{
 			// Reopens the current recent entry as if its recent menu item were clicked;
 			// with an empty recent list nothing happens.
@@ -460,7 +460,7 @@ namespace App.Ui
 			// Pending changes are accepted before Populate, so the repopulated grid starts with no
 			// row changes pending.
 			this.catalog.AcceptChanges();
-			this.catalog.Populate(this.mainGrid, this.pendingEdits, nFlags);
+			this.catalog.Populate(this.mainGrid, this.openAssemblies, nFlags);
 			this.mainGrid.Refresh();
 
 			objWait.Hide();
@@ -470,7 +470,7 @@ namespace App.Ui
 			Cursor = System.Windows.Forms.Cursors.Arrow;
 		}
 
-		private void OnRefreshToolClick(object sender, System.EventArgs e)
+		private void OnEditClick(object sender, System.EventArgs e)
 		{
 			this.EditSelectedNode();
 		}
@@ -497,7 +497,7 @@ namespace App.Ui
 
 		private void ReloadAllData(object sender, System.EventArgs e)
 		{
-			if (this.pendingEdits.Count == 0)
+			if (this.openAssemblies.Count == 0)
 			{
 				return;
 			}
@@ -524,12 +524,12 @@ namespace App.Ui
 
 			// Unbind (false), reset, run the table checks and release, then rebind (true). Binding
 			// only at the end keeps the grid from showing the tables while they change.
-			this.catalog.Populate(this.detailGrid2, 4, false);
+			this.catalog.Populate(this.nodeGrid, 4, false);
 			this.catalog.Reset();
 			this.CheckDataTables();
 			this.ApplyAlternateRows();
 			this.ReleaseDataSource();
-			this.catalog.Populate(this.detailGrid2, 4, true);
+			this.catalog.Populate(this.nodeGrid, 4, true);
 
 			objWait.Hide();
 			objWait.TopMost = false;
@@ -601,8 +601,8 @@ namespace App.Ui
 
 			// The caption is built from two text resources around the row count. For example, 25
 			// rows gives prefix + "25" + suffix.
-			this.detailGrid2.CaptionText = MainWindowControls.GetText(61240.ToString()) + this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Count.ToString() + MainWindowControls.GetText(61241.ToString());
-			this.detailGrid2.Refresh();
+			this.nodeGrid.CaptionText = MainWindowControls.GetText(61240.ToString()) + this.catalog.Tables[MetadataDataSet.NodeTableName].Rows.Count.ToString() + MainWindowControls.GetText(61241.ToString());
+			this.nodeGrid.Refresh();
 
 			objWait.Hide();
 			objWait.Dispose();
@@ -686,9 +686,9 @@ namespace App.Ui
 		#region " Interfaz Principal " 
 		private void OnNewRecordClick(object sender, System.EventArgs e)
 		{
-			// New records need pending edits and a selected node. The table name passed depends on
+			// New records need an open assembly and a selected node. The table name passed depends on
 			// the active tab, and other tabs do nothing.
-			if (this.pendingEdits.Count == 0)
+			if (this.openAssemblies.Count == 0)
 			{
 				return;
 			}
@@ -725,21 +725,21 @@ namespace App.Ui
 			}
 		}
 
-		private void OnPendingChangesClick(object sender, System.EventArgs e)
+		private void OnSaveClick(object sender, System.EventArgs e)
 		{
-			this.CommitPending();
+			this.SaveCatalog();
 		}
 
-		private void CommitPending()
+		private void SaveCatalog()
 		{
 			if (this.recentList.GetItems().Length == 0)
 			{
 				return;
 			}
-			// SavePending runs only when there is a recent list and pending edits exist.
-			if (this.pendingEdits.Count != 0)
+			// WriteCatalog runs only when there is a recent list and an open assembly.
+			if (this.openAssemblies.Count != 0)
 			{
-				this.SavePending();
+				this.WriteCatalog();
 				Focus();
 			}
 		}

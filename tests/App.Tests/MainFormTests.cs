@@ -74,8 +74,8 @@ namespace App.Tests
             string caption = this.form.Text;
             this.ClickTool("mainToolBar", 2);
             Assert.Equal(caption, this.form.Text);
-            Ui.Call(this.form, "OpenRecent", this.library);
-            Ui.Call(this.form, "OpenRecent", this.tools);
+            Ui.Call(this.form, "OpenAssembly", this.library);
+            Ui.Call(this.form, "OpenAssembly", this.tools);
             this.ClickTool("mainToolBar", 2);
             Assert.EndsWith(this.tools, this.form.Text);
             Assert.Equal(new[] { "Lib.dll", "Tools.dll" }, this.Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -92,7 +92,7 @@ namespace App.Tests
                 Ui.Get<TextBox>(dialog, "descriptionTextBox").Text = "Measured shapes";
                 Ui.Click(dialog, "okButton");
             });
-            Ui.Call(this.form, "OnRefreshToolClick", null, EventArgs.Empty);
+            Ui.Call(this.form, "OnEditClick", null, EventArgs.Empty);
             Ui.Answer("RecordForm", dialog =>
             {
                 Ui.Get<TextBox>(dialog, "recordTextBox").Text = "Checked by hand";
@@ -106,11 +106,11 @@ namespace App.Tests
             this.form.Dispose();
             this.form = new MainForm();
             this.form.Show();
-            Menu.MenuItemCollection recent = Ui.Get<MenuItem>(this.form, "recentMenuItem2").MenuItems;
+            Menu.MenuItemCollection recent = Ui.Get<MenuItem>(this.form, "recentMenuItem").MenuItems;
             Assert.Equal(this.tools, recent[0].Text);
             Assert.Equal(this.library, recent[1].Text);
             recent[1].PerformClick();
-            Assert.Equal(this.library, Ui.Get<MenuItem>(this.form, "recentMenuItem2").MenuItems[0].Text);
+            Assert.Equal(this.library, Ui.Get<MenuItem>(this.form, "recentMenuItem").MenuItems[0].Text);
             Assert.EndsWith(this.library, this.form.Text);
 
             string key = this.Node("Lib.Shape").GetKey();
@@ -123,7 +123,7 @@ namespace App.Tests
         [Fact]
         public void TogglesOnlyTheCheckColumnOfTheMainGrid()
         {
-            Ui.Call(this.form, "OpenRecent", this.library);
+            Ui.Call(this.form, "OpenAssembly", this.library);
             this.Select("Lib.Shape");
             DataGrid grid = Ui.Get<DataGrid>(this.form, "mainGrid");
             Ui.Call(this.form, "ToggleCheckCell", grid, 1, 0);
@@ -134,7 +134,7 @@ namespace App.Tests
         [Fact]
         public void DeletesExpandsCollapsesCountsAndRefreshes()
         {
-            Ui.Call(this.form, "OpenRecent", this.library);
+            Ui.Call(this.form, "OpenAssembly", this.library);
             this.Select("Lib.Shape");
             string key = this.Node("Lib.Shape").GetKey();
 
@@ -150,12 +150,12 @@ namespace App.Tests
 
             Ui.AnswerMessage(DialogResult.Yes);
             Ui.Call(this.form, "UpdateCaptionCount", null, EventArgs.Empty);
-            DataGrid nodeGrid = Ui.Get<DataGrid>(this.form, "detailGrid2");
+            DataGrid nodeGrid = Ui.Get<DataGrid>(this.form, "nodeGrid");
             Assert.Equal(MainWindowControls.GetText("61240") + nodes.Rows.Count + MainWindowControls.GetText("61241"), nodeGrid.CaptionText);
 
             Ui.Call(this.form, "ReloadAllData", null, EventArgs.Empty);
-            Assert.Equal(nodes.Rows.Count, this.Shown("detailGrid2").Count);
-            Assert.Equal(System.Drawing.Color.Lavender, Ui.Get<DataGrid>(this.form, "detailGrid2").AlternatingBackColor);
+            Assert.Equal(nodes.Rows.Count, this.Shown("nodeGrid").Count);
+            Assert.Equal(System.Drawing.Color.Lavender, Ui.Get<DataGrid>(this.form, "nodeGrid").AlternatingBackColor);
             Assert.Same(Ui.Get<TabPage>(this.form, "advancedTab"), Ui.Get<TabControl>(this.form, "mainTabs").SelectedTab);
             Ui.Call(this.form, "RefreshGrid", null, EventArgs.Empty);
             Assert.Equal(this.Catalog.Tables[MetadataDataSet.MainTableName].Rows.Count, this.Shown("mainGrid").Count);
