@@ -140,9 +140,9 @@ namespace App.Components
         private void OnMeasureItem(object sender, MeasureItemEventArgs e)
         {
             //初始化菜单条
-            ImageMenuExtender.MenuItemRenderer tempmenuStrip = new ImageMenuExtender.MenuItemRenderer((MenuItem)sender, e.Graphics, this.imageList);
-            e.ItemHeight = tempmenuStrip.GetItemHeight();
-            e.ItemWidth = tempmenuStrip.GetItemWidth();
+            ImageMenuExtender.MenuItemRenderer renderer = new ImageMenuExtender.MenuItemRenderer((MenuItem)sender, e.Graphics, this.imageList);
+            e.ItemHeight = renderer.GetItemHeight();
+            e.ItemWidth = renderer.GetItemWidth();
         }
         /// <summary>
         /// 设置菜单项的图像
@@ -153,20 +153,20 @@ namespace App.Components
         {
             MenuItem menuItem = (MenuItem)sender;
             //初始化菜单条
-            ImageMenuExtender.MenuItemRenderer tempmenuStrip = new ImageMenuExtender.MenuItemRenderer(menuItem, e.Graphics, this.imageList);
+            ImageMenuExtender.MenuItemRenderer renderer = new ImageMenuExtender.MenuItemRenderer(menuItem, e.Graphics, this.imageList);
             //菜单项是否被选择
             bool bSelected = ((e.State & DrawItemState.Selected) > 0);
-            tempmenuStrip.Draw(e.Bounds, bSelected);
+            renderer.Draw(e.Bounds, bSelected);
             //如果为顶部菜单
-            if (tempmenuStrip.IsTopLevel() == true)
+            if (renderer.IsTopLevel() == true)
             {
-                tempmenuStrip.Draw(e.Bounds);
+                renderer.Draw(e.Bounds);
             }
             else
             {
                 //菜单图像索引
                 int index = this.GetImageListIndex(sender);
-                tempmenuStrip.Draw(e.Bounds, bSelected, index);
+                renderer.Draw(e.Bounds, bSelected, index);
             }
         }
 
