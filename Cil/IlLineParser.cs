@@ -71,9 +71,7 @@ namespace App.Cil
                     }
 
                     //分析双引号
-                    string temp = "";
-                    string value = "";
-                    temp = src;
+                    string temp = src;
                     string pattern = "\"[^\"]+\"";
                     System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(pattern);
                     System.Text.RegularExpressions.Match match = regex.Match(temp);
@@ -81,8 +79,7 @@ namespace App.Cil
                     // operand is not collected as a reference.
                     while (match.Success)
                     {
-                        value = match.Value.ToString();
-                        temp = temp.Replace(value, "");
+                        temp = temp.Replace(match.Value, "");
                         match = match.NextMatch();
                     }
                     // The search starts at index 8 to skip the line's own label, and each hit is

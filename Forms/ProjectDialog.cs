@@ -210,8 +210,7 @@ namespace App.Forms
 
 		private void OnCancelClick(object sender, System.EventArgs e)
 		{
-			DialogResult p = DialogResult.Cancel;
-			DialogResult = p;
+			DialogResult = DialogResult.Cancel;
 			Close();
 		}
 

@@ -56,9 +56,9 @@ namespace App.Metadata
 			// Each HeapSizes bit widens one heap index from 2 to 4 bytes: bit 0 for strings, bit 1
 			// for GUIDs, bit 2 for blobs. For example, HeapSizes 0x5 gives 4-byte string and blob
 			// indexes and 2-byte GUID indexes.
-			this.stringIndexSize = ((header.HeapSizes & 0x1) == 0x1) ? (int) 4 : (int) 2;
-			this.guidIndexSize = ((header.HeapSizes & 0x2) == 0x2) ? (int) 4 : (int) 2;
-            this.blobIndexSize = ((header.HeapSizes & 0x4) == 0x4) ? (int) 4 : (int) 2;
+			this.stringIndexSize = ((header.HeapSizes & 0x1) == 0x1) ? 4 : 2;
+			this.guidIndexSize = ((header.HeapSizes & 0x2) == 0x2) ? 4 : 2;
+            this.blobIndexSize = ((header.HeapSizes & 0x4) == 0x4) ? 4 : 2;
 
 
             // A row count is stored only for tables whose ValidTables bit is set, in bit order, so
@@ -66,7 +66,7 @@ namespace App.Metadata
             for(int i=0;i<64;++i)
             {
                 this.rowCounts[i] = (((header.ValidTables >> i) & 0x1) == 0x1) ? 
-                            (int)reader.ReadInt32() : (int)0;
+                            reader.ReadInt32() : 0;
             }
 
             // Tables lie back to back right after the row counts. Each offset is the running

@@ -55,8 +55,7 @@ namespace App.Ui
 
 		private void OnRecentItemClick(object sender, System.EventArgs e)
 		{
-			object obj = sender;
-			MenuItem objMenuItem = (MenuItem)obj;
+			MenuItem objMenuItem = (MenuItem)sender;
 			if (objMenuItem.Text.Length <= 0) {
 				return;
 			}
@@ -328,8 +327,7 @@ namespace App.Ui
 			// Only tabs 0 and 1 have grids to rebind. The true argument is passed to both binds.
 			if (this.catalog == null){ return;}
 			PickRandomDelay();
-			int nSelectedIndex = this.mainTabs.SelectedIndex;
-			switch(nSelectedIndex)
+			switch(this.mainTabs.SelectedIndex)
 			{
 				case 0:
 					this.catalog.BindMain(this.mainGrid, true);
@@ -699,8 +697,7 @@ namespace App.Ui
 				return;
 			}
 			PickRandomDelay();
-			int nSelectedIndex = this.mainTabs.SelectedIndex;
-			switch (nSelectedIndex)
+			switch (this.mainTabs.SelectedIndex)
 			{
 				case 0:
 				{
