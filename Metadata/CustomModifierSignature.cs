@@ -13,11 +13,11 @@ namespace App.Metadata
 			if (reader != null)
 			{
 				int code = reader.ReadCompressedInteger();
-				if (code == 0x20)
+				if (code == (int)ElementType.CModOpt)
 				{
 					this.IsRequired = true;
 				}
-				else if (code == 0x1f)
+				else if (code == (int)ElementType.CModReqd)
 				{
 					this.IsOptional = true;
 				}

@@ -29,7 +29,7 @@ namespace App.Metadata
 					int position = reader.Position;
 					CustomModifierSignature item = null;
 					int key = 0;
-					for (int code = reader.ReadCompressedInteger(); (code == 0x20) || (code == 0x1f); code = reader.ReadCompressedInteger())
+					for (int code = reader.ReadCompressedInteger(); (code == (int)ElementType.CModOpt) || (code == (int)ElementType.CModReqd); code = reader.ReadCompressedInteger())
 					{
 						key++;
 						reader.Position = position;

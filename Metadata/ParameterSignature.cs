@@ -19,13 +19,13 @@ namespace App.Metadata
 				CustomModifierSignature item = null;
 				int count = 0;
 				code = reader.ReadCompressedInteger();
-				if (!LookForSentinel && (code == 0x41))
+				if (!LookForSentinel && (code == (int)ElementType.Sentinel))
 				{
 					this.IsSentinelStart = true;
 					return;
 				}
 
-				if (LookForSentinel && (code == 0x41))
+				if (LookForSentinel && (code == (int)ElementType.Sentinel))
 				{
 					this.IsSentinelStart = true;
 					position = reader.Position;
@@ -35,7 +35,7 @@ namespace App.Metadata
 					reader.Position = position;
 				}
 
-				for (code = reader.ReadCompressedInteger(); (code == 0x20) || (code == 0x1f); code = reader.ReadCompressedInteger())
+				for (code = reader.ReadCompressedInteger(); (code == (int)ElementType.CModOpt) || (code == (int)ElementType.CModReqd); code = reader.ReadCompressedInteger())
 				{
 					count++;
 					reader.Position = position;
@@ -46,12 +46,12 @@ namespace App.Metadata
 
 				reader.Position = position;
 				code = reader.ReadCompressedInteger();
-				if (code == 0x10)
+				if (code == (int)ElementType.ByRef)
 				{
 					this.IsByRef = true;
 					this.ParamType = SignatureBase.ReadType(reader);
 				}
-				else if (code == 0x16)
+				else if (code == (int)ElementType.TypedByRef)
 				{
 					this.IsSentinel = true;
 					this.ParamType = null;

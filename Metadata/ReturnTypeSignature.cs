@@ -19,7 +19,7 @@ namespace App.Metadata
 				int position = reader.Position;
 				CustomModifierSignature item = null;
 				int count = 0;
-				for (code = reader.ReadCompressedInteger(); (code == 0x20) || (code == 0x1f); code = reader.ReadCompressedInteger())
+				for (code = reader.ReadCompressedInteger(); (code == (int)ElementType.CModOpt) || (code == (int)ElementType.CModReqd); code = reader.ReadCompressedInteger())
 				{
 					count++;
 					reader.Position = position;
@@ -30,17 +30,17 @@ namespace App.Metadata
 
 				reader.Position = position;
 				code = reader.ReadCompressedInteger();
-				if (code == 0x10)
+				if (code == (int)ElementType.ByRef)
 				{
 					this.IsByRef = true;
 					this.ReturnType = SignatureBase.ReadType(reader);
 				}
-				else if (code == 0x16)
+				else if (code == (int)ElementType.TypedByRef)
 				{
 					this.IsTypedRef = true;
 					this.ReturnType = null;
 				}
-				else if (code == 0x01)
+				else if (code == (int)ElementType.Void)
 				{
 					this.IsVoid = true;
 					this.ReturnType = new TypeSignature(ElementType.Void);
